@@ -1,0 +1,9 @@
+namespace Common.Http
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class Page
+    {
+    }
+}
