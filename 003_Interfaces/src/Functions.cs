@@ -54,7 +54,7 @@ namespace Interfaces
 			return res;
 		}
 
-		public static Encoding GetEncoding(string filePath, char[] symbols)
+		public static Encoding GetEncoding(string filePath, params char[] symbols)
 		{
 			// Chooses code page 866 only when the first non-blank line starts with one of the
 			// given symbols. Otherwise, and for an empty file, the system default is used.

@@ -19,7 +19,8 @@ namespace Common.UI.Files.Resolve
 
         private void resolveControl1_Resolved(object sender, EventArgs e)
         {
-            Close();
+            // Closes the dialog as answered; only the window's own close button gives Cancel.
+            DialogResult = DialogResult.OK;
         }
     }
 }

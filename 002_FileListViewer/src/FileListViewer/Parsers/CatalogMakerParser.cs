@@ -20,7 +20,7 @@ namespace FileListViewer.Parsers
         {
             get
             {
-                return ListType.Disk;
+                return ListType.CatalogMaker;
             }
         }
 

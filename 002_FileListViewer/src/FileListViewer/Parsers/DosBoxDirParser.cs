@@ -28,7 +28,7 @@ namespace FileListViewer.Parsers
 
         public override ListType ListType
         {
-            get { return ListType.DosBoxDir; }
+            get { return ListType.DosBoxDirCommand; }
         }
 
         public override FileSystem CreateTree(string filePath)

@@ -71,7 +71,7 @@ namespace FileListViewer.Parsers
 
         public override ListType ListType
         {
-            get { return ListType.WinDir; }
+            get { return ListType.DirCommandResult; }
         }
 
         public override FileSystem CreateTree(string filePath)

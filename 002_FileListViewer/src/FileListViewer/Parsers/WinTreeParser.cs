@@ -34,7 +34,7 @@ namespace FileListViewer.Parsers
 
         public override ListType ListType
         {
-            get { return ListType.WinTree; }
+            get { return ListType.TreeCommandResult; }
         }
 
         public override FileSystem CreateTree(string filePath)
@@ -94,12 +94,12 @@ namespace FileListViewer.Parsers
                     // Also skips lines made only of tree prefix characters.
                     if (path.Trim() == "") continue;
 
-                    // After the prefix, a folder name starts with a space such as "─ Name", while
-                    // a file name starts directly.
-                    if (!path.StartsWith(" "))
+                    // A folder name follows its "├───" or "└───" branch directly, while a file
+                    // name follows a run of spaces.
+                    if (path.StartsWith(" "))
                     {
                         // добавление файла в текущий путь
-                        m_FileSystem.NewAddFile(new XFile(Path.Combine(driveName, Path.Combine(curPath, path.Trim())), new string[] { }));
+                        m_FileSystem.NewAddFile(new XFile(Functions.PathCombine(driveName, Functions.PathCombine(curPath, path.Trim())), new string[] { }));
                     }
                     else
                     {
@@ -109,11 +109,11 @@ namespace FileListViewer.Parsers
                             // On moving to the same or a shallower level, the current folder is
                             // recorded first, then the path is climbed. The loop subtracts 4 per
                             // level, the width of one indentation step.
-                            m_FileSystem.NewAddFolder(new Folder(Path.Combine(driveName, curPath), new string[] { }));
+                            m_FileSystem.NewAddFolder(new Folder(Functions.PathCombine(driveName, curPath), new string[] { }));
                             bool bb = true;
                             while (bb && curLevel >= lev && curPath != "")
                             {
-                                curPath = Path.GetDirectoryName(curPath);
+                                curPath = Functions.PathGetDirectoryName(curPath);
                                 if (curLevel == lev) bb = false;
                                 else curLevel -= 4;
                             }
@@ -121,9 +121,7 @@ namespace FileListViewer.Parsers
                         // переход на более высокий уровень структуры
                         if (lev != 1 && lev != 0)
                         {
-                            // path still has its leading space, so the folder segment keeps that
-                            // space.
-                            curPath = Path.Combine(curPath, path);
+                            curPath = Functions.PathCombine(curPath, path);
                             curLevel = lev;
                         }
                     }

@@ -1,0 +1,115 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Common.UI;
+using Common.UI.Donate;
+using Common.UI.Files;
+using Common.UI.Files.Resolve;
+using Xunit;
+
+namespace Tests
+{
+    public class CommonUITests
+    {
+        private static string[] Conflict(out string from, out string to)
+        {
+            string source = Support.NewFolder(), target = Support.NewFolder();
+            from = Path.Combine(source, "a.txt");
+            to = Path.Combine(target, "a.txt");
+            File.WriteAllText(from, "new");
+            File.WriteAllText(to, "old");
+            return new[] { source, target };
+        }
+
+        private static ResolveResult Answer(Resolver resolver, string from, string to, string button)
+        {
+            Support.AnswerModal(form => Support.Find<Button>(form, button).PerformClick());
+            return resolver.Resolve(from, to);
+        }
+
+        [Fact]
+        public void ResolverTakesTheChoiceMadeInResolveControl()
+        {
+            string from, to;
+            Conflict(out from, out to);
+            var resolver = new Resolver();
+            Assert.Equal(ResolveResult.Rewrite, Answer(resolver, from, to, "btnRewrite"));
+            Assert.Equal(ResolveResult.Skip, Answer(resolver, from, to, "btnSkip"));
+            // A choice for all is remembered and asks no more.
+            Assert.Equal(ResolveResult.Skip, Answer(resolver, from, to, "btnSkipAll"));
+            Assert.Equal(ResolveResult.Skip, resolver.Resolve(from, to));
+            // No conflict, no question.
+            Assert.Equal(ResolveResult.Rewrite, resolver.Resolve(from, to + ".none"));
+        }
+
+        [Fact]
+        public void ResolverRenamesThroughNewNameForm()
+        {
+            string from, to;
+            Conflict(out from, out to);
+            var resolver = new Resolver();
+            Support.AnswerModal(form =>
+            {
+                Support.AnswerModal(nameForm =>
+                {
+                    ((NewNameForm)nameForm).FileName = "b.txt";
+                    Support.Find<Button>(nameForm, "btnOK").PerformClick();
+                });
+                Support.Find<Button>(form, "btnRename").PerformClick();
+            });
+            Assert.Equal(ResolveResult.Rewrite, resolver.Resolve(from, to));
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(to), "b.txt"), resolver.ToFile);
+        }
+
+        [Fact]
+        public void FileBrowserTextBoxControlKeepsHistoryNewestFirst()
+        {
+            string folder = Support.NewFolder();
+            string name = Path.Combine(folder, "history.txt");
+            string a = Path.Combine(folder, "a.txt"), b = Path.Combine(folder, "b.txt");
+            File.WriteAllText(a, "");
+            File.WriteAllText(b, "");
+            var control = new FileBrowserTextBoxControl { UseHistory = true, PathsHistoryFileName = name };
+            control.FilePath = a;
+            control.FilePath = b;
+            control.FilePath = a;
+            control.FilePath = Path.Combine(folder, "missing.txt");
+            Assert.Equal(new[] { a, b }, File.ReadAllLines(name));
+        }
+
+        [Fact]
+        public void DockPanelCollapsesToItsButtonAndReopens()
+        {
+            var panel = new DockPanel { Dock = DockStyle.Left, Size = new System.Drawing.Size(200, 300) };
+            bool? shown = null;
+            panel.DockVisibleChanged += visible => shown = visible;
+            panel.SetOpened(false);
+            Assert.Equal(false, shown);
+            Assert.Equal(9, panel.Width);
+            panel.SetOpened(true);
+            Assert.Equal(true, shown);
+            Assert.Equal(200, panel.Width);
+        }
+
+        [Fact]
+        public void AboutAuthorFormShowsTheDonateDialog()
+        {
+            using (var about = new AboutAuthorForm("FileListViewer"))
+            {
+                about.Show();
+                string title = null;
+                Support.AnswerModal(donate => { title = donate.Text + ":" + donate.Controls.Cast<Control>().Any(c => c.Text == "FileListViewer"); donate.Close(); });
+                Support.Find<Button>(about, "btnDonate").PerformClick();
+                Assert.Equal("Donate:True", title);
+                Assert.NotNull(about.Icon);
+            }
+        }
+
+        [Fact]
+        public void FileTypesControlListsEveryFileType()
+        {
+            var control = new FileTypesControl();
+            Assert.Equal(6, control.Controls.Count);
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+// WinForms under Mono keeps one display connection: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    static class Support
+    {
+        /// <summary>Full path of a file under tests/data.</summary>
+        public static string Data(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        }
+
+        /// <summary>A new empty folder for one test.</summary>
+        public static string NewFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "flv-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        /// <summary>
+        /// Hands the next modal form that opens on this thread to answer, which must close it.
+        /// </summary>
+        public static void AnswerModal(Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                // The newest modal form is the one waiting for an answer.
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible);
+                if (modal == null) return;
+                timer.Stop();
+                answer(modal);
+            };
+            timer.Start();
+        }
+
+        /// <summary>The control of that name on the form, at any depth.</summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+    }
+}
