@@ -17,6 +17,15 @@ namespace Tests
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
         }
 
+        /// <summary>
+        /// Copies a file of the program's output to Application.StartupPath, where the program
+        /// looks for it; under the test host that is the host's own folder.
+        /// </summary>
+        public static void PutBesideProgram(string name)
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(Application.StartupPath, name), true);
+        }
+
         /// <summary>A new empty folder for one test.</summary>
         public static string NewFolder()
         {

@@ -890,6 +890,8 @@ namespace FileListViewer
 		{
 			if (versionsChecker1.NewVersionEnabled)
 				versionsChecker1.ShowDownloadDialog();
+			else if (!versionsChecker1.Silent)
+				versionsChecker1.ShowNoNewVersionMessage();
 		}
 
 		private void TscmbbxEncodingSelectedIndexChanged(object sender, EventArgs e)
