@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Common.UI;
 using Common.UI.Donate;
@@ -59,6 +60,21 @@ namespace Tests
             });
             Assert.Equal(ResolveResult.Rewrite, resolver.Resolve(from, to));
             Assert.Equal(Path.Combine(Path.GetDirectoryName(to), "b.txt"), resolver.ToFile);
+
+            // Renaming the file in the way moves it aside and keeps the target path.
+            Support.AnswerModal(form =>
+            {
+                Support.AnswerModal(nameForm =>
+                {
+                    ((NewNameForm)nameForm).FileName = "kept.txt";
+                    Support.Find<Button>(nameForm, "btnOK").PerformClick();
+                });
+                var menuItem = (ToolStripMenuItem)typeof(ResolveControl).GetField("переименоватьИмеющийсяФайлToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Support.Find<ResolveControl>(form, "resolveControl1"));
+                menuItem.PerformClick();
+            });
+            Assert.Equal(ResolveResult.Rewrite, new Resolver().Resolve(from, to));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(Path.GetDirectoryName(to), "kept.txt")));
+            Assert.False(File.Exists(to));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -49,6 +50,18 @@ namespace Tests
                 answer(modal);
             };
             timer.Start();
+        }
+
+        /// <summary>The control and all its controls, at any depth.</summary>
+        public static IEnumerable<Control> Controls(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Controls));
+        }
+
+        /// <summary>The texts of the form and of all its controls, at any depth.</summary>
+        public static string[] Texts(Control control)
+        {
+            return Controls(control).Select(c => c.Text).ToArray();
         }
 
         /// <summary>The control of that name on the form, at any depth.</summary>

@@ -29,10 +29,9 @@ namespace FileListViewer
             {
                 if (m_UseRegexp == value) return;
                 m_UseRegexp = value;
-                // Regexp, wildcards and all-words mode exclude one another. Turning this on clears
-                // the other two, and turning it off sets both of them back to true.
-                m_FindAllWords = !value;
-                m_UseWildCards = !value;
+                // Regexp, wildcards and all-words mode exclude one another: turning this on clears
+                // the other two.
+                if (value) m_FindAllWords = m_UseWildCards = false;
                 if (OptionsChanged != null) OptionsChanged(this, EventArgs.Empty);
             }
         }
@@ -43,8 +42,7 @@ namespace FileListViewer
             {
                 if (m_UseWildCards == value) return;
                 m_UseWildCards = value;
-                m_FindAllWords = !value;
-                m_UseRegexp = !value;
+                if (value) m_FindAllWords = m_UseRegexp = false;
                 if (OptionsChanged != null) OptionsChanged(this, EventArgs.Empty);
             }
         }

@@ -108,7 +108,8 @@ namespace Common.UI.Files.Resolve
                             break;
                         
                         case ResolveType.RenameExistingFile:
-                            RenameExistingFile(resolveForm.resolveControl1.ToFile);
+                            // The control gives the existing file's new path as FromFile.
+                            RenameExistingFile(resolveForm.resolveControl1.FromFile);
                             resolveResult = ResolveResult.Rewrite;
                             break;
                         
