@@ -127,6 +127,9 @@ namespace FileListViewer
 		public MainForm()
 		{
 			InitializeComponent();
+			// Mono sizes a toolbar text box by its text, which leaves the empty search box with no
+			// width; the designer's width is kept as its least.
+			tstxtSearch.TextBox.MinimumSize = new Size(100, 0);
 			SetLanguage();
 			ClientApplication clientApplication = new ClientApplication();
 			clientApplication.MainForm = this;
