@@ -240,14 +240,8 @@ namespace FileListViewer
 		{
 			if (Application == null || m_FileSystem == null)
 				return;
-			if (Application.RememberListForm == null)
-				Application.RememberListForm = new RememberListForm { Owner = Application.MainForm };
+			Application.BindRememberListForm(m_FileSystem, m_Icon);
 			RememberListForm rememberListForm = Application.RememberListForm;
-			if (rememberListForm.FileSystem != m_FileSystem)
-			{
-				rememberListForm.listControl1.Icon = m_Icon;
-				rememberListForm.FileSystem = m_FileSystem;
-			}
 			foreach (ListViewItem item in listView1.SelectedItems)
 				rememberListForm.listControl1.AsyncAddStructObject((IStructObject)item.Tag);
 			rememberListForm.listControl1.ShowInfoByItems();

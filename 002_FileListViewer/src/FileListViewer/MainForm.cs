@@ -759,17 +759,7 @@ namespace FileListViewer
 
 		private void TsbRememberListClick(object sender, EventArgs e)
 		{
-			if (m_Application.RememberListForm == null)
-			{
-				m_Application.RememberListForm = new RememberListForm { Owner = m_Application.MainForm };
-			}
-			// The remember-list form is rebound only when the file system has changed, so its
-			// items stay the same while the same list is shown.
-			if (m_Application.RememberListForm.FileSystem != listControl1.FileSystem)
-			{
-				m_Application.RememberListForm.listControl1.Icon = m_Icon;
-				m_Application.RememberListForm.FileSystem = listControl1.FileSystem;
-			}
+			m_Application.BindRememberListForm(listControl1.FileSystem, m_Icon);
 			m_Application.RememberListForm.listControl1.ShowInfoByItems();
 			m_Application.RememberListForm.Show();
 		}
