@@ -155,6 +155,21 @@ namespace Tests
         }
 
         [Fact]
+        public void TheListsSearchBarStepsThroughTheMatches()
+        {
+            TreeView(m_Tree).SelectedNode = Node(@"C:\Data\");
+            var searchBar = Support.Find<Controls.FastSearchListViewControl>(m_List, "fastSearchListViewControl1");
+            Support.Find<TextBox>(searchBar, "txtSearch").Text = "s";
+            Assert.Equal("Docs* Empty Music", Rows(m_List));
+            Invoke(searchBar, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Assert.Equal("Docs Empty Music*", Rows(m_List));
+            Invoke(searchBar, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Assert.Equal("Docs* Empty Music", Rows(m_List));
+            Support.Find<TextBox>(searchBar, "txtSearch").Text = "em";
+            Assert.Equal("Docs Empty* Music", Rows(m_List));
+        }
+
+        [Fact]
         public void MemorizeListTakesSelectedRowsAndDeletesThem()
         {
             TreeView(m_Tree).SelectedNode = Node(@"C:\Data\Docs\");

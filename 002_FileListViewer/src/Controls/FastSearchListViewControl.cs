@@ -62,8 +62,8 @@ namespace Controls
 
 					if (IsTrueItem(m_ListView.Items[indexer], searchText))
 					{
-						// Only the match is selected here; items already selected keep their
-						// selection.
+						// The match becomes the only selected item.
+						m_ListView.SelectedItems.Clear();
 						m_ListView.Items[indexer].Selected = true;
                         m_ListView.Items[indexer].Focused = true;
 						m_ListView.EnsureVisible(indexer);

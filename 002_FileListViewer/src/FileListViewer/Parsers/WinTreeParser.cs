@@ -133,18 +133,20 @@ namespace FileListViewer.Parsers
 
         /// <summary>
         /// The depth is the index just past the last prefix character, checking the Unicode
-        /// branches first and then the ASCII fallbacks. For example, "│   ├───Docs" gives a depth
-        /// of 8, and the name is everything after that.
+        /// branches first and then the ASCII fallbacks. Only the leading run of branch characters
+        /// and spaces is the prefix, so a name may hold '-'. For example, "│   ├───Docs" gives a
+        /// depth of 8, and the name is everything after that.
         /// </summary>
         private static string GetPath(string fileStr, out int curLevel)
         {
-            curLevel = fileStr.LastIndexOf('─') + 1;
+            string prefix = fileStr.Substring(0, fileStr.Length - fileStr.TrimStart(' ', '│', '├', '└', '─', '|', '+', '\\', '-').Length);
+            curLevel = prefix.LastIndexOf('─') + 1;
             if (curLevel == 0)
-                curLevel = fileStr.LastIndexOf('│') + 1;
+                curLevel = prefix.LastIndexOf('│') + 1;
             if (curLevel == 0)
-                curLevel = fileStr.LastIndexOf('-') + 1;
+                curLevel = prefix.LastIndexOf('-') + 1;
             if (curLevel == 0)
-                curLevel = fileStr.LastIndexOf('|') + 1;
+                curLevel = prefix.LastIndexOf('|') + 1;
 
             string path = fileStr.Substring(curLevel, fileStr.Length - curLevel);
 
