@@ -70,6 +70,7 @@ namespace Tests
             Assert.Equal("b.txt", FileUtils.GetFileName(@"C:\a\b.txt"));
             Assert.Equal(@"C:\a", FileUtils.GetDirectoryName(@"C:\a\b.txt"));
             Assert.Equal(".txt", FileUtils.GetExtension(@"C:\a\b.txt"));
+            Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "b.txt"), FileUtils.ReplaceSpecialFolders("%personal%" + Path.DirectorySeparatorChar + "b.txt"));
             Assert.Equal("1024 B", FileUtils.GetFileLengthText(1024));
             Assert.Equal("1.50 KB", FileUtils.GetFileLengthText(1536).Replace(',', '.'));
 
@@ -121,7 +122,23 @@ namespace Tests
             history.AddPath("a");
             history.AddPath("c");
             Assert.Equal(new[] { "c", "a" }, new PathsHistory(name, 2).Paths);
+
+            // A longer file loads only the limit.
+            File.WriteAllLines(Path.Combine(Application.StartupPath, name), new[] { "1", "2", "3", "4", "5" });
+            history = new PathsHistory(name, 3);
+            Assert.Equal(new[] { "1", "2", "3" }, history.Paths);
+            history.AddPath("6");
+            Assert.Equal(new[] { "6", "1", "2" }, new PathsHistory(name, 3).Paths);
             File.Delete(Path.Combine(Application.StartupPath, name));
+        }
+
+        [Fact]
+        public void UInt32TypeConverterTakesWholeNumbersAboveZero()
+        {
+            var converter = new Common.PropertyGridClasses.UInt32TypeConverter();
+            Assert.Equal(70000u, converter.ConvertFrom(null, null, "70000"));
+            foreach (string text in new[] { "0", "x", "4294967296" })
+                Assert.Throws<Exception>(() => converter.ConvertFrom(null, null, text));
         }
 
         [Fact]

@@ -69,11 +69,37 @@ namespace Tests
                     ((NewNameForm)nameForm).FileName = "kept.txt";
                     Support.Find<Button>(nameForm, "btnOK").PerformClick();
                 });
-                var menuItem = (ToolStripMenuItem)typeof(ResolveControl).GetField("переименоватьИмеющийсяФайлToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Support.Find<ResolveControl>(form, "resolveControl1"));
-                menuItem.PerformClick();
+                MenuItem(form, "переименоватьИмеющийсяФайлToolStripMenuItem").PerformClick();
             });
             Assert.Equal(ResolveResult.Rewrite, new Resolver().Resolve(from, to));
             Assert.Equal("old", File.ReadAllText(Path.Combine(Path.GetDirectoryName(to), "kept.txt")));
+            Assert.False(File.Exists(to));
+        }
+
+        private static ToolStripMenuItem MenuItem(Form form, string name)
+        {
+            return (ToolStripMenuItem)typeof(ResolveControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Support.Find<ResolveControl>(form, "resolveControl1"));
+        }
+
+        [Fact]
+        public void ResolverRenamesAutomaticallyFromTheFirstConflict()
+        {
+            string from, to;
+            Conflict(out from, out to);
+            string renamed = Path.Combine(Path.GetDirectoryName(to), "a(0).txt");
+            var resolver = new Resolver();
+            Support.AnswerModal(form => MenuItem(form, "автоматическиПереименовыватьКопируемыеФайлыToolStripMenuItem").PerformClick());
+            Assert.Equal(ResolveResult.Rewrite, resolver.Resolve(from, to));
+            Assert.Equal(renamed, resolver.ToFile);
+            Assert.Equal("old", File.ReadAllText(to));
+
+            // Renaming the existing files moves the file in the way aside and keeps the target.
+            File.Delete(renamed);
+            resolver = new Resolver();
+            Support.AnswerModal(form => MenuItem(form, "автоматическиПереименовыватьИмеющиесяФайлыToolStripMenuItem").PerformClick());
+            Assert.Equal(ResolveResult.Rewrite, resolver.Resolve(from, to));
+            Assert.Equal(to, resolver.ToFile);
+            Assert.Equal("old", File.ReadAllText(renamed));
             Assert.False(File.Exists(to));
         }
 
@@ -91,6 +117,24 @@ namespace Tests
             control.FilePath = a;
             control.FilePath = Path.Combine(folder, "missing.txt");
             Assert.Equal(new[] { a, b }, File.ReadAllLines(name));
+        }
+
+        [Fact]
+        public void FileBrowserTextBoxControlListsTheTypedFolder()
+        {
+            string folder = Support.NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllText(Path.Combine(folder, "a.txt"), "");
+            using (var form = new Form())
+            {
+                var control = new FileBrowserTextBoxControl { ShowInnerButton = true };
+                form.Controls.Add(control);
+                form.Show();
+                control.FilePath = folder + Path.DirectorySeparatorChar;
+                Support.Find<Button>(control, "btnInner").PerformClick();
+                var inner = (ContextMenuStrip)typeof(FileBrowserTextBoxControl).GetField("cntxInner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control);
+                Assert.Equal(new[] { "sub\\", "a.txt" }, inner.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            }
         }
 
         [Fact]

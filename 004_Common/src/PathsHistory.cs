@@ -63,7 +63,7 @@ namespace Common
 					continue;
 
 				m_Paths.Add(path);
-				if (m_Paths.Count > m_MaxPathsCount)
+				if (m_Paths.Count >= m_MaxPathsCount)
 					return;
 			}
 		}

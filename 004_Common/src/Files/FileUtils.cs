@@ -138,7 +138,8 @@ namespace Common.Files
             // Gives the drive root of the startup folder, for example "C:\".
             path = path.Replace("%rootpath%", Path.GetPathRoot(Application.StartupPath));
             // Takes the parent of the System folder, so "C:\Windows\System32" gives "C:\Windows".
-            path = path.Replace("%windir%", Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)));
+            if (path.Contains("%windir%"))
+                path = path.Replace("%windir%", Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)));
             return path;
         }
 

@@ -5,9 +5,9 @@ using System.Globalization;
 namespace Common.PropertyGridClasses
 {
 	/// <summary>
-	/// Input is parsed as ushort, so the accepted range is 1 to 65535.
+	/// Input is parsed as uint, so the accepted range is 1 to 4294967295.
 	/// </summary>
-	public class UInt32TypeConverter : UInt16Converter
+	public class UInt32TypeConverter : UInt32Converter
 	{
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destType)
 		{
@@ -23,9 +23,9 @@ namespace Common.PropertyGridClasses
 		{
 			if (value is string)
 			{
-				ushort result;
+				uint result;
 				// Empty, non-numeric, out-of-range and zero input all throw with the same message.
-				if (!ushort.TryParse(value.ToString(), out result) || result == 0)
+				if (!uint.TryParse(value.ToString(), out result) || result == 0)
 					throw new Exception("Значение должно быть целым числом больше нуля.");
 				return result;
 			}

@@ -102,8 +102,16 @@ namespace Common.UI.Files.Resolve
                         case ResolveType.Rewrite:
                         case ResolveType.RewriteAll:
                         case ResolveType.RenameFromFile:
+                            resolveResult = ResolveResult.Rewrite;
+                            break;
+
                         case ResolveType.GenerateUniqueNames:
+                            GenericUniqueName();
+                            resolveResult = ResolveResult.Rewrite;
+                            break;
+
                         case ResolveType.RenameExistingFiles:
+                            AutoRenameExistingFile();
                             resolveResult = ResolveResult.Rewrite;
                             break;
                         
