@@ -70,6 +70,7 @@ namespace Tests
             Assert.Equal("b.txt", FileUtils.GetFileName(@"C:\a\b.txt"));
             Assert.Equal(@"C:\a", FileUtils.GetDirectoryName(@"C:\a\b.txt"));
             Assert.Equal(".txt", FileUtils.GetExtension(@"C:\a\b.txt"));
+            Assert.Equal("", FileUtils.GetExtension(@"C:\a.d\b"));
             Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "b.txt"), FileUtils.ReplaceSpecialFolders("%personal%" + Path.DirectorySeparatorChar + "b.txt"));
             Assert.Equal("1024 B", FileUtils.GetFileLengthText(1024));
             Assert.Equal("1.50 KB", FileUtils.GetFileLengthText(1536).Replace(',', '.'));
@@ -88,6 +89,10 @@ namespace Tests
             Assert.Equal(FileType.Video, FileTypesUtils.GetFileType("film.mkv"));
             Assert.Equal(FileType.Others, FileTypesUtils.GetFileType("sound.mp"));
             Assert.Equal(FileType.Others, FileTypesUtils.GetFileType("noext"));
+            // Each type's own list of extensions is classified as that type.
+            foreach (FileType type in Enum.GetValues(typeof(FileType)))
+                foreach (string ext in FileTypesUtils.GetTypesString(type).Split(';'))
+                    Assert.Equal(type, FileTypesUtils.GetFileType("a." + ext));
         }
 
         [Fact]
@@ -154,6 +159,38 @@ namespace Tests
             Assert.Equal(new[] { "a", "b", "c" }, listView.Items.Cast<ListViewItem>().Select(i => i.Text));
             sorter.Sort(1);
             Assert.Equal(new[] { "c", "b", "a" }, listView.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+            // A row with no cell in the sorted column sorts too.
+            listView.Items.Add(new ListViewItem("d"));
+            sorter.Sort(1);
+            Assert.Equal(4, listView.Items.Count);
+        }
+
+        [Fact]
+        public void ListViewManagerAndItemDrawerFollowTheirCallers()
+        {
+            var listView = new System.Windows.Forms.ListView { MultiSelect = true, OwnerDraw = true, View = View.Details };
+            listView.Items.Add(new ListViewItem(new[] { "a", "1" }));
+            var manager = new ListViewManager(listView) { AllItemsSelectEnabled = false };
+            var keyDown = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            keyDown.Invoke(listView, new object[] { new KeyEventArgs(Keys.Control | Keys.A) });
+            Assert.False(listView.Items[0].Selected);
+            manager.AllItemsSelectEnabled = true;
+            keyDown.Invoke(listView, new object[] { new KeyEventArgs(Keys.Control | Keys.A) });
+            Assert.True(listView.Items[0].Selected);
+
+            // A DrawSubItem handler recolours the cell, which is then drawn.
+            var drawer = new ListViewItemDrawer(listView);
+            drawer.DrawSubItem += (sender, e) => e.Appearance.ForeColor = System.Drawing.Color.Red;
+            ListViewItem item = listView.Items[0];
+            using (var bitmap = new System.Drawing.Bitmap(10, 10))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                var args = new DrawListViewSubItemEventArgs(graphics, System.Drawing.Rectangle.Empty, item, item.SubItems[1], 0, 1, null, 0);
+                typeof(System.Windows.Forms.ListView).GetMethod("OnDrawSubItem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(listView, new object[] { args });
+                Assert.True(args.DrawDefault);
+                Assert.Equal(System.Drawing.Color.Red, item.SubItems[1].ForeColor);
+            }
         }
     }
 }

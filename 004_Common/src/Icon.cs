@@ -25,6 +25,9 @@ namespace Common
 
             [DllImport("shell32.dll")]
             public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
+
+            [DllImport("user32.dll")]
+            public static extern bool DestroyIcon(IntPtr hIcon);
         }
        
        
@@ -82,8 +85,10 @@ namespace Common
             // SHGFI_USEFILEATTRIBUTES means no file needs to exist; "*" plus the extension is
             // enough to look up the type's icon.
             Win32.SHGetFileInfo("*" + ext, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_USEFILEATTRIBUTES | Win32.SHGFI_SMALLICON | Win32.SHGFI_ICON);
-            // The returned Icon does not own the native handle, and nothing here destroys it.
-            return System.Drawing.Icon.FromHandle(shinfo.HIcon);
+            // The returned copy owns its own handle, so the shell's handle is destroyed here.
+            var icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(shinfo.HIcon).Clone();
+            Win32.DestroyIcon(shinfo.HIcon);
+            return icon;
         }
 
         /// <summary>
@@ -95,7 +100,9 @@ namespace Common
             SHFILEINFO shinfo = new SHFILEINFO();
             Win32.SHGetFileInfo("folder", Win32.FILE_ATTRIBUTE_DIRECTORY, ref shinfo, (uint)Marshal.SizeOf(shinfo),
                 Win32.SHGFI_ICON | Win32.SHGFI_USEFILEATTRIBUTES | Win32.SHGFI_SMALLICON);
-            return System.Drawing.Icon.FromHandle(shinfo.HIcon);
+            var icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(shinfo.HIcon).Clone();
+            Win32.DestroyIcon(shinfo.HIcon);
+            return icon;
         }
 
         /// <summary>
@@ -125,6 +132,8 @@ namespace Common
                 // per entry so their indexes stay aligned.
                 m_ExtAndIcons.Add(ext, MSmallImageList.Images.Count);
                 MSmallImageList.Images.Add(smallicon);
+                // The image list keeps its own copy, so the shell's handle is destroyed.
+                Win32.DestroyIcon(m_Shinfo.HIcon);
                 // The second call omits SHGFI_SMALLICON, so SHGFI_LARGEICON (0) applies and the
                 // large icon is returned.
                 if (ext == "&folder")
@@ -134,6 +143,7 @@ namespace Common
                     Win32.SHGetFileInfo("*" + ext, 0, ref m_Shinfo, (uint)Marshal.SizeOf(m_Shinfo), Win32.SHGFI_USEFILEATTRIBUTES | Win32.SHGFI_ICON);
                 System.Drawing.Icon largeicon = System.Drawing.Icon.FromHandle(m_Shinfo.HIcon);
                 MLargeImageList.Images.Add(largeicon);
+                Win32.DestroyIcon(m_Shinfo.HIcon);
             }
             catch (Exception)
             {

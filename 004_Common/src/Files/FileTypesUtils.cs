@@ -14,10 +14,9 @@ namespace Common.Files
         public static string Images = "BIN;IMG;ISO;MDS;NRG";
         public static string Archives = "RAR;ZIP;7Z";
         /// <summary>
-        /// Others holds the same list as Archives, so GetTypesString returns identical text for
-        /// both.
+        /// Others has no extensions of its own: it is every type that the lists above do not name.
         /// </summary>
-        public static string Others = "RAR;ZIP;7Z";
+        public static string Others = "";
 
         public static FileType GetFileType(string filePath)
         {

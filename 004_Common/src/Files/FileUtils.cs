@@ -241,10 +241,9 @@ namespace Common.Files
         public static string GetExtension(string path)
         {
             if (string.IsNullOrEmpty(path)) return string.Empty;
-            // Searches the whole path, so a dot in a folder name with none in the file name gives
-            // e.g. ".d\file" for "c:\a.d\file".
+            // Only a dot after the last backslash counts, so "c:\a.d\file" has no extension.
             int lastpointindex = path.LastIndexOf(".");
-            if (lastpointindex != -1)
+            if (lastpointindex > path.LastIndexOf('\\'))
             {
                 // The result includes the leading dot.
                 return path.Substring(lastpointindex, path.Length - lastpointindex);

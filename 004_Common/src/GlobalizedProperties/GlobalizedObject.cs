@@ -58,21 +58,17 @@ namespace Common.GlobalizedProperties
 
 		public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
 		{
-			// The wrapped list is cached on first call, and the filter attributes of later calls
-			// are ignored, as is the no-argument overload once either has run.
-			if (m_GlobalizedProps == null)
+			// Each filter gets its own list; only the no-argument overload caches its list.
+			// Passing true skips this custom descriptor, which prevents infinite recursion
+			// back into GetProperties.
+			PropertyDescriptorCollection baseProps = TypeDescriptor.GetProperties(this, attributes, true);
+			var globalizedProps = new PropertyDescriptorCollection(null);
+			foreach (PropertyDescriptor oProp in baseProps)
 			{
-				// Passing true skips this custom descriptor, which prevents infinite recursion
-				// back into GetProperties.
-				PropertyDescriptorCollection baseProps = TypeDescriptor.GetProperties(this, attributes, true);
-				m_GlobalizedProps = new PropertyDescriptorCollection(null);
-				foreach (PropertyDescriptor oProp in baseProps)
-				{
-					// wrap each property descriptor found
-					m_GlobalizedProps.Add(new GlobalizedPropertyDescriptor(oProp));
-				}
+				// wrap each property descriptor found
+				globalizedProps.Add(new GlobalizedPropertyDescriptor(oProp));
 			}
-			return m_GlobalizedProps;
+			return globalizedProps;
 		}
 
 		public PropertyDescriptorCollection GetProperties()

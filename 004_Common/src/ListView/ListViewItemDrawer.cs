@@ -70,6 +70,17 @@ namespace Common.ListView
             {
                 e.DrawDefault = true;
             }
+            else
+            {
+                // As for rows: the handlers' colours and font go onto the sub-item before the
+                // default drawing runs.
+                var appearance = new Appearance(m_ListView);
+                DrawSubItem(this, new ListViewSubItemEventArgs(e.SubItem, appearance));
+                e.SubItem.ForeColor = appearance.ForeColor;
+                e.SubItem.BackColor = appearance.BackColor;
+                e.SubItem.Font = appearance.Font;
+                e.DrawDefault = true;
+            }
         }
 
         private void m_ListView_DrawItem(object sender, DrawListViewItemEventArgs e)

@@ -31,8 +31,9 @@ namespace Common.ListView
 
         private void MListViewKeyDown(object sender, KeyEventArgs e)
         {
-            // Ctrl+A selects every row only when the list allows multiple selection.
-            if (m_ListView.MultiSelect && e.Control & (e.KeyCode == Keys.A))
+            // Ctrl+A selects every row only when it is enabled and the list allows multiple
+            // selection.
+            if (m_AllItemsSelectEnabled && m_ListView.MultiSelect && e.Control & (e.KeyCode == Keys.A))
             {
                 foreach (ListViewItem item in m_ListView.Items)
                     item.Selected = true;

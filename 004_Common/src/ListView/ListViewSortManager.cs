@@ -77,8 +77,9 @@ namespace Common.ListView
                 return 0;
             var listViewItem1 = (ListViewItem)x;
             var listViewItem2 = (ListViewItem)y;
-            ListViewItem.ListViewSubItem item1 = listViewItem1.SubItems[m_CurrentColumnIndex];
-            ListViewItem.ListViewSubItem item2 = listViewItem2.SubItems[m_CurrentColumnIndex];
+            // A row with fewer cells than the column has no sub-item there, and compares as equal.
+            ListViewItem.ListViewSubItem item1 = m_CurrentColumnIndex < listViewItem1.SubItems.Count ? listViewItem1.SubItems[m_CurrentColumnIndex] : null;
+            ListViewItem.ListViewSubItem item2 = m_CurrentColumnIndex < listViewItem2.SubItems.Count ? listViewItem2.SubItems[m_CurrentColumnIndex] : null;
             if (null == item1 || null == item2)
                 return 0;
             return CompareByType(item1.Text, item2.Text) * m_SortMode;
@@ -108,9 +109,9 @@ namespace Common.ListView
             double value1;
             double value2;
 
-            // Empty cells sort before filled ones when ascending.
+            // Empty cells sort before filled ones when ascending, and two empty cells are equal.
             if (string.IsNullOrEmpty(text1))
-                return -1;
+                return string.IsNullOrEmpty(text2) ? 0 : -1;
             if (string.IsNullOrEmpty(text2))
                 return 1;
 
@@ -133,7 +134,7 @@ namespace Common.ListView
             DateTime value2;
 
             if (string.IsNullOrEmpty(text1))
-                return -1;
+                return string.IsNullOrEmpty(text2) ? 0 : -1;
             if (string.IsNullOrEmpty(text2))
                 return 1;
 
