@@ -28,6 +28,7 @@ namespace Tests
             Assert.Equal(4, fs.AllFoldersCount);
             Assert.True(data.Folders[1].IsEmpty);
             Assert.False(data.IsEmpty);
+            Assert.Equal(new[] { 1, 4 }, new XFile(@"C:\a", new[] { "1", "2 KB" }).GetMaxAttrsLengths());
         }
 
         [Fact]
@@ -112,6 +113,7 @@ namespace Tests
             Assert.True(Functions.IsTextInPattern("my report-final.1", pattern, RegexOptions.IgnoreCase));
             Assert.False(Functions.IsTextInPattern("report.x", pattern, RegexOptions.IgnoreCase));
             Assert.Equal(@"C:\a\b", Functions.PathCombine(@"C:\a\", "b"));
+            Assert.Equal(@"C:\a\b", Functions.PathCombine(@"C:\a\", @"\b"));
             Assert.Equal("b", Functions.PathCombine("", "b"));
             Assert.Equal(@"C:\a", Functions.PathGetDirectoryName(@"C:\a\b"));
             Assert.Equal(@"C:", Functions.PathGetDirectoryName(@"C:\a\b\", 2));

@@ -73,9 +73,9 @@ namespace Interfaces
 		{
 			if (s1 == "") return s2;
 			if (s2 == "") return s1;
-			// Trailing backslashes on both parts are collapsed into a single separator. An empty
-			// part returns the other one unchanged.
-			var res = s1.TrimEnd(PathCombineChars) + "\\" + s2.TrimEnd(PathCombineChars);
+			// Backslashes between the parts are collapsed into a single separator, and trailing ones
+			// of the second part are dropped. An empty part returns the other one unchanged.
+			var res = s1.TrimEnd(PathCombineChars) + "\\" + s2.Trim(PathCombineChars);
 			return res;
 		}
 

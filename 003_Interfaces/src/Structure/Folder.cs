@@ -318,10 +318,10 @@ namespace Interfaces.Structure
 				int i = 0;
 				for (; i < res.Length; i++)
 				{
-					res[i] = ((String[])Attributes).Length;
+					res[i] = ((String[])Attributes)[i].Length;
 				}
-				// Each slot starts at the attribute count of this folder, not at the width of its
-				// text. A failure anywhere below yields an empty array.
+				// Each slot starts at the width of this folder's own attribute text. A failure
+				// anywhere below yields an empty array.
 				if (m_Folders.Count == 0 && m_Files.Count == 0) return res;
 
 				foreach (var folder in m_Folders)
@@ -458,6 +458,7 @@ namespace Interfaces.Structure
 			// Makes sure the file's directory exists in the tree, then adds the file only if no
 			// identical UniqueString is there yet.
 			var folder = NewAddFolder(new Folder(Functions.PathGetDirectoryName(file.FullName), new String[0]));
+			if (folder == null) return;
 			var foundFile = folder.FindFile(file);
 			if (foundFile == null)
 				folder.SimpleAddFile(file);

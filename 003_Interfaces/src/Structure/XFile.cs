@@ -71,14 +71,14 @@ namespace Interfaces.Structure
         }
 
         /// <summary>
-        /// Each entry is set to the attribute count, not to any value's length.
+        /// Each entry is the length of the attribute value at that index.
         /// </summary>
         public int[] GetMaxAttrsLengths()
         {
             var res = new int[Attributes.Count];
             for (var i = 0; i < res.Length; i++)
             {
-                res[i] = Attributes.Count;
+                res[i] = ((string[])Attributes)[i].Length;
             }
             return res;
         }
