@@ -41,6 +41,11 @@ namespace Tests
             Assert.Equal(ResolveResult.Skip, resolver.Resolve(from, to));
             // No conflict, no question.
             Assert.Equal(ResolveResult.Rewrite, resolver.Resolve(from, to + ".none"));
+
+            // A file's details are shown before its control has a window.
+            var info = new FileInfoControl { FilePath = from };
+            Assert.False(info.IsHandleCreated);
+            Assert.Equal("a.txt", Support.Find<Label>(info, "lblFileName").Text);
         }
 
         [Fact]
@@ -125,9 +130,10 @@ namespace Tests
             string folder = Support.NewFolder();
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
             File.WriteAllText(Path.Combine(folder, "a.txt"), "");
+            File.WriteAllText(Path.Combine(folder, "b.log"), "");
             using (var form = new Form())
             {
-                var control = new FileBrowserTextBoxControl { ShowInnerButton = true };
+                var control = new FileBrowserTextBoxControl { ShowInnerButton = true, Filter = "Text files|*.txt;*.csv|All files|*.*" };
                 form.Controls.Add(control);
                 form.Show();
                 control.FilePath = folder + Path.DirectorySeparatorChar;
@@ -149,6 +155,17 @@ namespace Tests
             panel.SetOpened(true);
             Assert.Equal(true, shown);
             Assert.Equal(200, panel.Width);
+            // With the button on the other side it closes to the button as well.
+            panel.InverseButtonPosition = true;
+            panel.SetOpened(false);
+            Assert.Equal(9, panel.Width);
+
+            // A collapsed text panel gets its minimum size back when it expands.
+            var textPanel = new DockTextPanel { MinimumSize = new System.Drawing.Size(50, 100) };
+            textPanel.Expanded = false;
+            Assert.Equal(22, textPanel.Height);
+            textPanel.Expanded = true;
+            Assert.Equal(new System.Drawing.Size(50, 100), textPanel.MinimumSize);
         }
 
         [Fact]

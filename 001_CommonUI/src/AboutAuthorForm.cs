@@ -101,9 +101,8 @@ namespace Common.UI
 
         private void btnDonate_Click(object sender, EventArgs e)
         {
-            var frm = new DonateForm(this.m_ProjectName);
-
-            frm.ShowDialog(this);
+            using (var frm = new DonateForm(this.m_ProjectName))
+                frm.ShowDialog(this);
         }
 
         #endregion

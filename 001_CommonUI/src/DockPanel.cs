@@ -69,7 +69,7 @@ namespace Common.UI
         }
 
         /// <summary>
-        /// Puts the toggle button on the docked edge, or on the opposite or top edge when
+        /// Puts the toggle button on the docked edge, or on the opposite edge when
         /// InverseButtonPosition is set, as a 9 px strip.
         /// </summary>
         public override DockStyle Dock
@@ -132,12 +132,12 @@ namespace Common.UI
                             }
                             else
                             {
-                                // With the inverse flag, side docks still put the button on top
-                                // with the horizontal images.
-                                this.btn.Dock = DockStyle.Top;
-                                this.btn.ImageList = this.ilHorizontal;
-                                this.btn.ImageIndex = 1;
-                                this.btn.Size = new Size(this.btn.Width, 9);
+                                // With the inverse flag, side docks put the button on the other
+                                // side, so the panel still closes to the button's width.
+                                this.btn.Dock = DockStyle.Left;
+                                this.btn.ImageList = this.ilVertical;
+                                this.btn.ImageIndex = 0;
+                                this.btn.Size = new Size(9, this.btn.Width);
                             }
                             break;
                         }
@@ -152,10 +152,10 @@ namespace Common.UI
                             }
                             else
                             {
-                                this.btn.Dock = DockStyle.Top;
-                                this.btn.ImageList = this.ilHorizontal;
+                                this.btn.Dock = DockStyle.Right;
+                                this.btn.ImageList = this.ilVertical;
                                 this.btn.ImageIndex = 1;
-                                this.btn.Size = new Size(this.btn.Width, 9);
+                                this.btn.Size = new Size(9, this.btn.Width);
                             }
                             break;
                         }

@@ -115,9 +115,10 @@ namespace Common.UI
         /// </summary>
         private void Collapse()
         {
+            // Saved before clearing, so Expand can restore it; only when collapsing from expanded,
+            // because the call that SizeChanged repeats finds it cleared already.
+            if(this.m_Expanded) this.MinSize = this.MinimumSize;
             this.m_Expanded = false;
-            // Saved before clearing, so Expand can restore it.
-            this.MinSize = this.MinimumSize;
             this.MinimumSize = Size.Empty;
             // With designer values: caption button 20 + top 0 + bottom 2 = 22 px high; the width
             // is kept.

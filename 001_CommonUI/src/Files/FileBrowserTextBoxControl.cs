@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
+using System.Linq;
 using Common.Files;
 using System.Text;
 
@@ -231,8 +232,8 @@ namespace Common.UI.Files
 
             set
             {
-                // The same string is also the search pattern in FillInner. The save dialog does
-                // not use it.
+                // FillInner lists the files of its first pattern part. The save dialog does not
+                // use it.
                 openFileDialog1.Filter = value;
             }
         }
@@ -251,7 +252,9 @@ namespace Common.UI.Files
                 textBox1.Text = textBox1.Text + "\\";
                 e.Handled = true;
                 // The measured width places the menu near the end of the text.
-                float width = textBox1.CreateGraphics().MeasureString(textBox1.Text, textBox1.Font).Width;
+                float width;
+                using (var graphics = textBox1.CreateGraphics())
+                    width = graphics.MeasureString(textBox1.Text, textBox1.Font).Width;
 
                 FillInner();
                 if (cntxInner.Items.Count > 0)
@@ -361,14 +364,15 @@ namespace Common.UI.Files
             try
             {
                 string pt = FileUtils.ReplaceSpecialFolders(textBox1.Text.EndsWith("\\") ? textBox1.Text : Path.GetDirectoryName(textBox1.Text));
-                string filter = string.IsNullOrEmpty(Filter) ? "*.*" : Filter;
+                // A dialog filter is "label|patterns|..."; the first patterns, split on ';', are listed.
+                string filter = string.IsNullOrEmpty(Filter) ? "*.*" : Filter.Split('|')[1];
                 string[] directories = System.IO.Directory.GetDirectories(pt);
                 foreach (string s in directories)
                 {
                     var item = cntxInner.Items.Add(Path.GetFileName(s) + "\\");
                     item.Click += item_Click;
                 }
-                string[] files = System.IO.Directory.GetFiles(pt, filter);
+                string[] files = filter.Split(';').SelectMany(pattern => System.IO.Directory.GetFiles(pt, pattern)).ToArray();
                 foreach (string s in files)
                 {
                     var item = cntxInner.Items.Add(Path.GetFileName(s));

@@ -40,7 +40,7 @@ namespace Common.UI.Files.Resolve
         {
             // Invoke needs a window handle, so without one the labels are set directly; otherwise
             // the call blocks until SetFileInfo has run on the control's thread.
-            if (Handle == IntPtr.Zero)
+            if (!IsHandleCreated)
             {
                 SetFileInfo(fileInfo);
             }

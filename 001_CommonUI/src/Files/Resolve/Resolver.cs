@@ -135,6 +135,7 @@ namespace Common.UI.Files.Resolve
                             throw new Exception("не задана операция для результата " + m_LastResolveType);
                     }
 
+                    resolveForm.Dispose();
                     break;
             }
 
