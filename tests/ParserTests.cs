@@ -38,6 +38,7 @@ namespace Tests
         [InlineData("SimpleTcmdParser", "tcmd.txt", "FileName", @"C:\ C:\Data\ C:\Data\Docs\ C:\Data\Docs\a.txt C:\Data\Docs\report.doc C:\Data\Music\ C:\Data\Music\song.mp3 C:\Data\Empty\")]
         [InlineData("TreeInfoWcParser", "treeinfo.txt", "FileName", @"C:\ C:\Data\ C:\Data\Docs\ C:\Data\Docs\Old\ C:\Data\Music\")]
         [InlineData("CatalogMakerParser", "catalog.txt", "Name,Size,Date", @"C:\ C:\Data\|0,2020.01.02 C:\Data\Docs\|0,2020.01.02 C:\Data\Docs\b.txt|20,2020.01.04 C:\Data\a.txt|10,2020.01.03")]
+        [InlineData("CatalogMakerParser", "catalog-relative.txt", "Name,Size,Date", @"C:\ C:\Data\ C:\Data\Docs\|0,2020.01.02 C:\Data\Docs\b.txt|20,2020.01.04 C:\Data\Docs\c.txt|30,2020.01.05")]
         [InlineData("DiskDirExtendedParser", "diskdir.txt", "FileName,Size,Date,Time", @"C:\ C:\Data\|0 B,2020.01.02,10:11:12 C:\Data\Docs\|0 B,2020.01.02,10:11:12 C:\Data\Docs\b.txt|10 B,2021.05.06,08:09:10 C:\Data\a.txt|2.00 KB (2,048 B),2020.01.03,11:12:13")]
         [InlineData("WinDirParser", "dir.txt", "FileName,DateTime,Size", @"C:\|01.02.2020  10:11,<DIR> C:\Data\|01.02.2020  10:11,<DIR> C:\Data\Docs\|01.02.2020  10:11,<DIR> C:\Data\Docs\b.txt|05.06.2022  14:15,10 C:\Data\a.txt|03.04.2021  12:13,1 234")]
         [InlineData("WinTreeParser", "tree.txt", "FileName", @"Docs\ Docs\Old\ Docs\Old\b.txt Docs\a-b.txt Music\ Music\song-01.mp3 Music\song_02.mp3 root-1.txt")]
@@ -74,7 +75,36 @@ namespace Tests
             string file = Path.Combine(Support.NewFolder(), "text.txt");
             File.WriteAllText(file, "just some\ntext\n");
             Assert.Throws<NotFoundParserException>(() => MergeParser.TryAutoDefiniteParser(file, Encoding.Default));
+            Assert.ThrowsAny<Exception>(() => new CatalogMakerParser(Encoding.Default).CreateTree(file));
             Assert.Throws<NotFoundParserException>(() => new MergeParser(Encoding.Default).CreateTree(new List<string> { Support.Data("tcmd.txt"), file }, Encoding.Default));
+        }
+
+        [Fact]
+        public void DiskDirExtendedParserCaptionsEveryColumnAndKeepsArchives()
+        {
+            Support.PutBesideProgram("Formats.xml");
+            string file = Path.Combine(Support.NewFolder(), "archive.txt");
+            File.WriteAllText(file, "C:\\\nData\\arc.zip\\\t100\nx.txt\t5\n");
+            FileSystem fs = new DiskDirExtendedParser(Encoding.Default).CreateTree(file);
+            Assert.Equal(new[] { "FileName", "Size" }, fs.GlobalAttributes);
+            // The archive, holding x.txt, counts as a file.
+            Assert.Equal(2, fs.AllFilesCount);
+        }
+
+        [Fact]
+        public void CsvParserTakesThePathColumnWithoutAFileColumn()
+        {
+            CsvParserSettings settings = Options.CsvParserSettings;
+            Options.CsvParserSettings = new CsvParserSettings { PathColumn = 0, FileColumn = -1 };
+            try
+            {
+                FileSystem fs = new CsvParser(Encoding.Default).CreateTree(Support.Data("list.csv"));
+                Assert.Equal(@"C:\ C:\Data\ C:\Data\Docs\ C:\Data\Docs\b.txt|20 C:\Data\a.txt|10", Items(fs));
+            }
+            finally
+            {
+                Options.CsvParserSettings = settings;
+            }
         }
 
         [Fact]

@@ -133,6 +133,25 @@ namespace Tests
             Assert.StartsWith("Search", message);
             Assert.Equal(@"C:\Data\Docs\", m_FileSystem.FocusedFolder.FullName);
             Assert.Equal("Search in: folder names, attributes", m_FastSearch.OptionsForm.SettingsHint());
+
+            // The search control steps with Enter onto the very next row, and says so when it
+            // comes back to where the typing began.
+            var control = new FastSearchControl { FileSystem = m_FileSystem };
+            m_FileSystem.FocusedFolder = Node(@"C:\Data\").Tag as Folder;
+            Support.Find<TextBox>(control, "txtSearch").Text = "t";
+            Assert.Equal(@"C:\Data\", m_FileSystem.FocusedFolder.FullName);
+            Invoke(control, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Assert.Equal("a.txt", m_FileSystem.FocusedFile.Text);
+            message = null;
+            Support.AnswerModal(box => { message = string.Join(" ", Support.Texts(box)); box.Close(); });
+            Invoke(control, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Assert.Equal("report.doc", m_FileSystem.FocusedFile.Text);
+            Assert.Null(message);
+            Invoke(control, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Assert.Equal(@"C:\Data\Empty\", m_FileSystem.FocusedFolder.FullName);
+            Invoke(control, "txtSearch_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Assert.StartsWith("Search", message);
+            Assert.Equal(@"C:\Data\Empty\", m_FileSystem.FocusedFolder.FullName);
         }
 
         [Fact]
@@ -184,6 +203,14 @@ namespace Tests
             ListView(remembered).Items[0].Selected = true;
             Invoke(remembered, "TsmiDeleteClick", null, EventArgs.Empty);
             Assert.Equal("report.doc", Rows(remembered).Replace("*", ""));
+
+            // The user's close only hides the window; the owner's close closes it.
+            var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Invoke(m_Application.RememberListForm, "OnFormClosing", closing);
+            Assert.True(closing.Cancel);
+            closing = new FormClosingEventArgs(CloseReason.FormOwnerClosing, false);
+            Invoke(m_Application.RememberListForm, "OnFormClosing", closing);
+            Assert.False(closing.Cancel);
         }
 
         [Fact]
@@ -241,6 +268,12 @@ namespace Tests
                 var again = new AdvancedFastSearchControl();
                 again.LoadOptions(new Options());
                 Assert.True(again.FindAllWords);
+
+                // Extra spaces add no empty word, and a whole word may begin and end the text.
+                Support.Find<CheckBox>(search, "chkFindAnyWords").Checked = true;
+                Assert.Equal("song.mp3", find("song  "));
+                Support.Find<CheckBox>(search, "chkWholeWordsOnly").Checked = true;
+                Assert.Equal("a.txt", find(@"C:\Data\Docs\a.txt"));
             }
         }
 
@@ -258,6 +291,19 @@ namespace Tests
             FileSystem fs = new MergeParser(Encoding.Default).CreateTree(multiOpenForm.Paths, Encoding.Default);
             Assert.Contains(@"C:\Data\Docs\Old\", ParserTests.Items(fs));
             Assert.Contains(@"C:\Data\Music\song.mp3", ParserTests.Items(fs));
+
+            // Dropped files merge too, and no other drop is taken while they are parsed.
+            using (var mainForm = new MainForm(new string[0]))
+            {
+                var data = new DataObject(DataFormats.FileDrop, multiOpenForm.Paths.ToArray());
+                Invoke(mainForm, "MainFormDragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.False(mainForm.AllowDrop);
+                var watch = Stopwatch.StartNew();
+                while (!mainForm.AllowDrop && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                Assert.True(mainForm.AllowDrop);
+                Assert.EndsWith("multilist", mainForm.Text);
+            }
         }
 
         [Fact]

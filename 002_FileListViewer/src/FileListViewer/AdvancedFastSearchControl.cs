@@ -27,7 +27,7 @@ namespace FileListViewer
 
 	    // Variables
 		private FileSystem m_FileSystem;
-		private List<IStructObject> m_CurrentNodesList;
+		private List<IStructObject> m_CurrentNodesList = new List<IStructObject>();
 		private SearchOptions m_Options;
 		private BackgroundWorker m_Searchworker;
 
@@ -46,10 +46,11 @@ namespace FileListViewer
 			}
 			set
 			{
+				// The handler leaves the earlier file system, so only the current one rebuilds the
+				// list when it is sorted.
+				if (m_FileSystem != null) m_FileSystem.Sorted -= MFileSystemSorted;
 				m_FileSystem = value;
 				if (value == null) return;
-				// The handler is added on every assignment and never removed, so assigning the
-				// same FileSystem twice rebuilds the list twice per sort.
 				m_FileSystem.Sorted += MFileSystemSorted;
 				// The list is a snapshot taken here and again after each Sorted event. Items added
 				// later are not searched until the next sort or reassignment.
@@ -233,14 +234,14 @@ namespace FileListViewer
 			m_Options.LoadOptions(opt);
 			chkAttributes.Checked = m_Options.SearchInAttributes;
 			chkFileNames.Checked = m_Options.SearchInFileNames;
-			// A disabled box is loaded as unchecked, so a stored word option is dropped while
-			// regex or wildcards is on.
+			// Regex and wildcards are loaded first; a box they disable is loaded as unchecked,
+			// so a stored word option is dropped only while a stored regex or wildcards is on.
+			chkUseRegexp.Checked = chkUseRegexp.Enabled ? m_Options.UseRegexp : false;
+			chUseWildCards.Checked = chUseWildCards.Enabled ? m_Options.UseWildCards : false;
 			chkFindAllWords.Checked = chkFindAllWords.Enabled ? m_Options.FindAllWords : false;
 			chkFindAnyWords.Checked = chkFindAnyWords.Enabled ? m_Options.FindAnyWords : false;
 			chkFolderNames.Checked = m_Options.SearchInFolderNames;
 			chkIgnoreCase.Checked = m_Options.IgnoreCase;
-			chkUseRegexp.Checked = chkUseRegexp.Enabled ? m_Options.UseRegexp : false;
-			chUseWildCards.Checked = chUseWildCards.Enabled ? m_Options.UseWildCards : false;
 			chkWholeWordsOnly.Checked = chkWholeWordsOnly.Enabled ? m_Options.WholeWordsOnly : false;
 		}
 
@@ -261,33 +262,33 @@ namespace FileListViewer
 			{
 				if (FindAllWords)
 				{
-					// Only one pair of spaces is collapsed per run: three spaces become two, not
-					// one, and an empty word survives into the pattern.
-					searchText = searchText.Replace("  ", " ");
+					// Outer spaces are dropped and each run of spaces becomes one, so no empty word
+					// enters the pattern.
+					searchText = Regex.Replace(searchText.Trim(), " +", " ");
 					searchText = Regex.Escape(searchText);
 					// Regex.Escape turns a space into "\ ", so splitting on that marks word gaps.
 					// "foo bar" becomes ".*foo.*bar.*", which needs both words in typed order.
-					// With whole words, spaces are required around each word, so a word at the
-					// very start or end of the text does not match.
+					// With whole words, (?<![^ ]) and (?![^ ]) require a space or the start or end
+					// of the text on each side of a word.
 					if (!WholeWordsOnly) searchText = @".*" + searchText.Replace(@"\ ", ".*") + @".*";
-					else searchText = @".* " + searchText.Replace(@"\ ", " .* ") + @" .*";
+					else searchText = @".*(?<![^ ])" + searchText.Replace(@"\ ", @"(?![^ ]).*(?<![^ ])") + @"(?![^ ]).*";
 				}
 				else
 					if (FindAnyWords)
 					{
-						searchText = searchText.Replace("  ", " ");
+						searchText = Regex.Replace(searchText.Trim(), " +", " ");
 						searchText = Regex.Escape(searchText);
 						// Any-words turns each gap into alternation: "foo bar" becomes
 						// ".*foo|bar.*". The leading and trailing ".*" belong only to the outer
 						// alternatives.
 						if (!WholeWordsOnly) searchText = @".*" + searchText.Replace(@"\ ", "|") + @".*";
-						else searchText = @".* " + searchText.Replace(@"\ ", " | ") + @" .*";
+						else searchText = @".*(?<![^ ])" + searchText.Replace(@"\ ", @"(?![^ ])|(?<![^ ])") + @"(?![^ ]).*";
 					}
 					else
 					{
 						searchText = Regex.Escape(searchText);
 						if (!WholeWordsOnly) searchText = @".*" + searchText + @".*";
-						else searchText = @".* " + searchText + @" .*";
+						else searchText = @".*(?<![^ ])" + searchText + @"(?![^ ]).*";
 					}
 			}
 			return searchText;
@@ -371,9 +372,10 @@ namespace FileListViewer
 			}
 			catch (Exception)
 			{
-				// Any failure, including a bad regex, ends the search with this message.
-				// RunWorkerCompleted still fires, so the panels are restored either way.
-				MessageBox.Show(this, "search error", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				// Any failure, including a bad regex, ends the search with this message, shown on
+				// the control's own thread. RunWorkerCompleted still fires, so the panels are
+				// restored either way.
+				Invoke(new MethodInvoker(() => MessageBox.Show(this, "search error", "error", MessageBoxButtons.OK, MessageBoxIcon.Error)));
 			}
 		}
 

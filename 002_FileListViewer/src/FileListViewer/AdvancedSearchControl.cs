@@ -64,11 +64,12 @@ namespace FileListViewer
                 // but keeps the previous file system in m_FileSystem.
                 listControl1.ClearControl(true);
                 if (value == null) return;
+                // The handlers leave the earlier file system before they join the new one.
+                if (m_FileSystem != null) m_FileSystem.FocusedFolderChanged -= m_FileSystem_FocusedFolderChanged;
+                if (m_FileSystem != null) m_FileSystem.FocusedFileChanged -= m_FileSystem_FocusedFileChanged;
                 m_FileSystem = value;
                 listControl1.FileSystem = value;
                 advancedFastSearchControl1.FileSystem = m_FileSystem;
-                // Each assignment adds another subscription; handlers from an earlier file system
-                // stay attached to it.
                 m_FileSystem.FocusedFolderChanged += new EventHandler(m_FileSystem_FocusedFolderChanged);
                 m_FileSystem.FocusedFileChanged += new EventHandler(m_FileSystem_FocusedFileChanged);
             }

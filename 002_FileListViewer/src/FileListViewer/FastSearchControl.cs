@@ -135,7 +135,7 @@ namespace FileListViewer
 					if( IsTrueNode(m_CurrentNodesList[m_CurrentNodeIndex], searchText) )
 					{
 						// Back at the starting item? -> report it
-						if( needMessageAboutReached &&  m_CurrentNodeIndex == startIndex)
+						if( needMessageAboutReached &&  m_CurrentNodeIndex == m_StartNodeIndex)
 						{
 							MessageBox.Show(this, "Find reached the starting point of the search." , "Search", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							return false;

@@ -73,6 +73,8 @@ namespace FileListViewer
 				{
 					c.Enabled = value;
 				}
+				// Drops wait as well, because a drop would replace FilePaths under a running parse.
+				AllowDrop = value;
 			}
 		}
 
@@ -437,6 +439,7 @@ namespace FileListViewer
 					{
 						Options.CsvParserSettings = settingsParserForm.CsvParserSettings;
 					}
+					settingsParserForm.Dispose();
 					return new Parsers.Csv.CsvParser(encoding);
 				case 8:
 					return new Parsers.DcmfParser(encoding);
@@ -659,11 +662,13 @@ namespace FileListViewer
 			SaveOptions();
 			// Owned forms are detached before closing again, so those forms do not block or cancel
 			// the close of the main form.
-			if (OwnedForms.Length > 0)
+			// OwnedForms gives a new, shorter copy after each removal, so one copy is walked.
+			Form[] ownedForms = OwnedForms;
+			if (ownedForms.Length > 0)
 			{
-				for (int i = 0; i < OwnedForms.Length; ++i)
+				for (int i = 0; i < ownedForms.Length; ++i)
 				{
-					RemoveOwnedForm(OwnedForms[i]);
+					RemoveOwnedForm(ownedForms[i]);
 				}
 				Close();
 			}

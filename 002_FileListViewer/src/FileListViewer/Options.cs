@@ -47,12 +47,13 @@ namespace FileListViewer
 			
 			try
 			{
-				// A failed load reports the error but leaves a document that may be empty, so
-				// later reads can fail inside the XmlFunctions helpers.
+				// A failed load reports the error and drops the document, so getters give their
+				// defaults and setters start a new one.
 				m_XmlDocument.Load(m_FilePath);
 			}
 			catch (Exception x)
 			{
+				m_XmlDocument = null;
 				MessageBox.Show("error load Options.xml", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				Log.Exception(x, false);
 			}

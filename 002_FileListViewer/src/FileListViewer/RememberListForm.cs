@@ -40,8 +40,9 @@ namespace FileListViewer
 
         private void RememberListForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing only hides the form, so its contents and instance survive for reuse;
-            // disposal happens through Dispose.
+            // A user's close only hides the form, so its contents and instance survive for reuse;
+            // the owner's close, application exit and shutdown close it.
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             Hide();
         }

@@ -33,6 +33,9 @@ namespace FilePathesListTreeViewer
                 ref SHFILEINFO psfi,
                 uint cbSizeFileInfo,
                 uint uFlags);
+
+            [DllImport("user32.dll")]
+            public static extern bool DestroyIcon(IntPtr hIcon);
         }
 
 		public struct SHFILEINFO
@@ -104,6 +107,8 @@ namespace FilePathesListTreeViewer
 				// is about to fill.
 				m_ExtAndIcons.Add(Extension, m_SmallImageList.Images.Count);
 				m_SmallImageList.Images.Add(icon);
+				// The image lists keep their own copies, so the shell's handles are destroyed.
+				Win32.DestroyIcon(shinfo.hIcon);
 				
 				// The large list gets its icon in the same order, so index N means the same file
 				// type in both lists.
@@ -121,6 +126,7 @@ namespace FilePathesListTreeViewer
 				icon = null;
 				icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
 				m_LargeImageList.Images.Add(icon);
+				Win32.DestroyIcon(shinfo.hIcon);
 			}
 			catch
 			{

@@ -67,8 +67,10 @@ namespace FileListViewer.Parsers
             using (TextReader sr = new StreamReader(filePath, m_Encoding))
             {
                 // The two header lines are read again so the column pattern and extension settings
-                // are rebuilt for this file before the rows are parsed.
-                ReadFooter(new string[] { sr.ReadLine(), sr.ReadLine() }); // пропускаем 2 первых строки заголовка
+                // are rebuilt for this file before the rows are parsed; without them the file
+                // can't be parsed.
+                if (!ReadFooter(new string[] { sr.ReadLine(), sr.ReadLine() })) // пропускаем 2 первых строки заголовка
+                    throw new Exception("The header lines give no columns.");
                 string row;
                 while (!ParsingStopped)
                 {
@@ -151,9 +153,9 @@ namespace FileListViewer.Parsers
             {
                 if (!string.IsNullOrEmpty(extValue)) name = name + '.' + extValue;
                 // A file with no directory part of its own is placed under the folder row that
-                // came before it.
+                // came before it, stored with the same prefix as that folder.
                 if (Functions.PathGetDirectoryName(name) == "")
-                    name = Functions.PathCombine(m_LastFolderName, name);
+                    name = Functions.PathCombine(Functions.PathCombine(m_GlobalPath, m_LastFolderName.Trim()), name);
                 m_FileSystem.NewAddFile(new XFile(name, otherAttributes));
             }
         }

@@ -117,11 +117,11 @@ namespace FileListViewer.Parsers
 						lastFolder = filePathOrDirectory;
 					}
 
-					// Any line with more attributes than there are captions causes the caption
-					// array to be rebuilt. That array keeps FileName at slot 0, so three
-					// attributes give four captions.
+					// Any line with an attribute that has no caption causes the caption array to
+					// be rebuilt. That array keeps FileName at slot 0, so three attributes give
+					// four captions.
 					string[] attributes = attrs == "" ? new String[0] : attrs.Split(new String[] { "\t" }, StringSplitOptions.None);
-					if (attributes.Length > m_FileSystem.GlobalAttributes.Count)
+					if (attributes.Length + 1 > m_FileSystem.GlobalAttributes.Count)
 					{
 						m_FileSystem.GlobalAttributes = new String[attributes.Length + 1];
 						((string[])m_FileSystem.GlobalAttributes)[0] = "FileName";
@@ -140,10 +140,10 @@ namespace FileListViewer.Parsers
 					// A file line holds only a name relative to the most recent folder line, so
 					// lines must come in listing order. The parent folder is added again here,
 					// presumably to fetch the existing instance, so the file can be attached to it
-					// directly.
+					// directly; an archive flag that its folder line set stays.
 					filePathOrDirectory = Interfaces.Functions.PathCombine(Interfaces.Functions.PathCombine(m_GlobalPath, lastFolder), filePathOrDirectory);
 					Folder lastFolderObj = m_FileSystem.NewAddFolder(new Folder(Interfaces.Functions.PathGetDirectoryName(filePathOrDirectory), new string[0]));
-					lastFolderObj.IsArchive = IsFolderArchive(Interfaces.Functions.PathGetDirectoryName(filePathOrDirectory), new string[0]);
+					lastFolderObj.IsArchive |= IsFolderArchive(Interfaces.Functions.PathGetDirectoryName(filePathOrDirectory), new string[0]);
 					lastFolderObj.SimpleAddFile(new XFile(filePathOrDirectory, attributes));
 				}
 			}

@@ -82,8 +82,8 @@ namespace FileListViewer.Parsers
                 while (ParsingStopped == false)
                 {
                     curLine = reader.ReadLine();
-                    // A line starting with a space ends the listing, and reading stops there.
-                    if (curLine.StartsWith(" "))
+                    // A line starting with a space, or the end of the file, ends the listing.
+                    if (curLine == null || curLine.StartsWith(" "))
                         return;
 
                     string[] attrs = GetAttrs(curLine);
@@ -103,7 +103,7 @@ namespace FileListViewer.Parsers
                         if (attrs[2].ToLower() == "<dir>")
                             m_FileSystem.NewAddFolder(new Folder(Functions.PathCombine(m_GlobalPath, name.Trim()), newAttrs));
                         else
-                            m_FileSystem.NewAddFile(new XFile(Functions.PathCombine(m_GlobalPath, name + "." + attrs[1]), newAttrs));
+                            m_FileSystem.NewAddFile(new XFile(Functions.PathCombine(m_GlobalPath, attrs[1] == "" ? name : name + "." + attrs[1]), newAttrs));
                     }
                 }
             }

@@ -65,8 +65,8 @@ namespace FileListViewer.Parsers.Csv
 						int columnsCount = allColumns.Length;
 						// When path and file are separate columns, both are taken out of the
 						// attribute array. Five columns with path 0 and file 1 leave three
-						// attributes.
-						if (Settings.FileColumn != Settings.PathColumn && Settings.PathColumn > -1)
+						// attributes; with no file column (-1) only the path is taken out.
+						if (Settings.FileColumn != Settings.PathColumn && Settings.PathColumn > -1 && Settings.FileColumn > -1)
 							columnsCount--;
 						string[] otherColumns = new string[columnsCount - 1];
 						int curAttr = 0;
