@@ -48,10 +48,7 @@ namespace Common
             if (null == s_Languages)
                 GetLanguages();
             foreach (Language language in s_Languages)
-                if (language.Name != name)
-                {
-                }
-                else 
+                if (language.Name == name)
                     CurrentLanguage = language;
         }
 
@@ -98,16 +95,11 @@ namespace Common
             if (null == s_Languages)
                 GetLanguages();
             foreach (Language language in s_Languages)
-                if (language.Name != languageName)
-                {
-                }
-                else
-                    
+                if (language.Name == languageName)
                 {
                     if (!language.Loaded)
                         language.Load();
-                    string result = language.GetValue(pName, defaultValue);
-                    return result;
+                    return language.GetValue(pName, defaultValue);
                 }
 
             return defaultValue;

@@ -7,7 +7,7 @@ namespace Common.Files
 {
     public class FileUtils
     {
-        static Dictionary<Environment.SpecialFolder, string> s_MSpecialFolders;
+        static Dictionary<Environment.SpecialFolder, string> s_SpecialFolders;
         static Dictionary<string, string> s_SpecialFoldersConsts;
 
         #region
@@ -83,7 +83,7 @@ namespace Common.Files
             {
                 // Built once lazily; concurrent first calls may each build a dictionary, and the
                 // last one kept wins.
-                if(s_MSpecialFolders==null)
+                if(s_SpecialFolders==null)
                 {
                     Dictionary<Environment.SpecialFolder, string> sfl = new Dictionary<Environment.SpecialFolder, string>();
                     sfl.Add(Environment.SpecialFolder.ApplicationData, "%appdata%");
@@ -94,9 +94,9 @@ namespace Common.Files
                     sfl.Add(Environment.SpecialFolder.StartMenu, "%startmenu%");
                     sfl.Add(Environment.SpecialFolder.Personal, "%personal%");
                     sfl.Add(Environment.SpecialFolder.Desktop, "%desktop%");
-                    s_MSpecialFolders = sfl;
+                    s_SpecialFolders = sfl;
                 }
-                return s_MSpecialFolders;
+                return s_SpecialFolders;
             }
         }
         /// <summary>
@@ -133,7 +133,7 @@ namespace Common.Files
                 // Reads the backing field directly, which is set because the SpecialFolders getter
                 // ran first in the loop header. Replace is case-sensitive, so "%AppData%" is left
                 // unchanged.
-                path = path.Replace(s_MSpecialFolders[sfolder], Environment.GetFolderPath(sfolder));
+                path = path.Replace(s_SpecialFolders[sfolder], Environment.GetFolderPath(sfolder));
             }
             // Gives the drive root of the startup folder, for example "C:\".
             path = path.Replace("%rootpath%", Path.GetPathRoot(Application.StartupPath));
