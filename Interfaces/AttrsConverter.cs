@@ -32,10 +32,10 @@ namespace Interfaces
 		public static Int64 CalcSize(Folder folder, Int32 attrIndex)
 		{
 			// Sums every file in this folder and in all nested folders. An empty folder gives 0.
-			Int64 filesCount = 0;
-			foreach (var file in folder.Files) filesCount += CalcSize(file, attrIndex);
-			foreach (var folder1 in folder.Folders) filesCount += CalcSize(folder1, attrIndex);
-			return filesCount;
+			Int64 size = 0;
+			foreach (var file in folder.Files) size += CalcSize(file, attrIndex);
+			foreach (var subFolder in folder.Folders) size += CalcSize(subFolder, attrIndex);
+			return size;
 		}
 
 		public static Int64 CalcSize(IStructObject structObject, Int32 attrIndex)
