@@ -247,7 +247,7 @@ namespace Common.UI.Files
         {
             if (e.KeyData == Keys.Return)
                 DoAcceptedFilePath();
-            else if (UseExistsList && e.KeyValue == 220 && textBox1.Text.Length == textBox1.SelectionStart)
+            else if (UseExistsList && e.KeyCode == Keys.OemPipe && textBox1.Text.Length == textBox1.SelectionStart)
             {
                 textBox1.Text = textBox1.Text + "\\";
                 e.Handled = true;

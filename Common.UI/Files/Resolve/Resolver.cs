@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Common.Files;
-using Common.UI.Files.Resolve;
 
 namespace Common.UI.Files.Resolve
 {
@@ -55,7 +54,7 @@ namespace Common.UI.Files.Resolve
                 // and the single renames fall through to it again.
                 case ResolveType.GenerateUniqueNames:
                     // Changes the target path; the caller must read ToFile to know where to copy.
-                    GenericUniqueName();
+                    GenerateUniqueName();
                     resolveResult = ResolveResult.Rewrite;
                     break;
                 
@@ -106,7 +105,7 @@ namespace Common.UI.Files.Resolve
                             break;
 
                         case ResolveType.GenerateUniqueNames:
-                            GenericUniqueName();
+                            GenerateUniqueName();
                             resolveResult = ResolveResult.Rewrite;
                             break;
 
@@ -142,7 +141,7 @@ namespace Common.UI.Files.Resolve
             return resolveResult;
         }
 
-        private void GenericUniqueName()
+        private void GenerateUniqueName()
         {
             m_ToFile = FileUtils.GenerateUniqueName(m_ToFile);
         }

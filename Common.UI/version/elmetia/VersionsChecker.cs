@@ -13,7 +13,7 @@ namespace Common.UI.version.elmetia
         /// <summary>
         /// Holds the default DateTime when the site's date fails to parse.
         /// </summary>
-        private DateTime m_LastVersionData;
+        private DateTime m_LastVersionDate;
         #endregion
 
         #region Вспомогательные свойства
@@ -67,10 +67,10 @@ namespace Common.UI.version.elmetia
         {
             Silent = true;
             m_CurrentVersion = currentVersion;
-            BackgroundWorker ckeckThread = new BackgroundWorker();
-            ckeckThread.DoWork += BackgroundWorkerDoWork;
-            ckeckThread.RunWorkerCompleted += BackgroundWorkerRunWorkerCompleted;
-            ckeckThread.RunWorkerAsync();
+            BackgroundWorker checkThread = new BackgroundWorker();
+            checkThread.DoWork += BackgroundWorkerDoWork;
+            checkThread.RunWorkerCompleted += BackgroundWorkerRunWorkerCompleted;
+            checkThread.RunWorkerAsync();
         }
         public void StartCheckVersion(Form mainWindow, string currentVersion)
         {
@@ -78,14 +78,14 @@ namespace Common.UI.version.elmetia
             NewVersionEnabled = false;
             m_MainWindow = mainWindow;
             m_CurrentVersion = currentVersion;
-            BackgroundWorker ckeckThread = new BackgroundWorker();
-            ckeckThread.DoWork += BackgroundWorkerDoWork;
-            ckeckThread.RunWorkerCompleted += BackgroundWorkerRunWorkerCompleted;
+            BackgroundWorker checkThread = new BackgroundWorker();
+            checkThread.DoWork += BackgroundWorkerDoWork;
+            checkThread.RunWorkerCompleted += BackgroundWorkerRunWorkerCompleted;
             m_VersionCheckingForm = new VersionCheckingForm();
             // The main window stays disabled until the completed handler re-enables it.
             mainWindow.Enabled = false;
             m_VersionCheckingForm.Show(mainWindow);
-            ckeckThread.RunWorkerAsync();
+            checkThread.RunWorkerAsync();
         }
         /// <summary>
         /// BackgroundWorker raises this on the thread that started it, so starting from the UI
@@ -116,18 +116,18 @@ namespace Common.UI.version.elmetia
                 // WebSite should have no trailing slash, because the format adds one.
                 string url = string.Format("{0}/version.php?name={1}", WebSite, ProgrammName);
                 byte[] versionInformation = webClient.DownloadData(url);
-                StringBuilder responce = new StringBuilder();
+                StringBuilder response = new StringBuilder();
                 using(StreamReader reader = new StreamReader(new MemoryStream(versionInformation), System.Text.Encoding.Default))
                 {
                     string str;
                     while ((str = reader.ReadLine()) != null)
-                        responce.AppendLine(str);
+                        response.AppendLine(str);
                 }// using
 
                 Dictionary<string, string> result = new Dictionary<string, string>();
                 // Expects "key=value" pairs separated by ";"; for duplicate keys, the first one
                 // wins.
-                string[] param = responce.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] param = response.ToString().Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string parameter in param)
                 {
                     // Empty parts are dropped, so "=x" becomes key "x" with an empty value, and
@@ -145,7 +145,7 @@ namespace Common.UI.version.elmetia
                     return false;
                 m_LastVersion = result["version"];
                 m_Id = result["id"];
-                DateTime.TryParse(result["date"], out m_LastVersionData);
+                DateTime.TryParse(result["date"], out m_LastVersionDate);
                 return IsSiteVersionsNewer(m_LastVersion, currentVersion);
             }
             catch (Exception ex)
@@ -191,7 +191,7 @@ namespace Common.UI.version.elmetia
         public void ShowDownloadDialog()
         {
             DialogResult dialogResult = MessageBox.Show(
-                string.Format(Lng.NewVersionEnabled + ": {0}!{1}" + Lng.VersionDateTime + ": {2}", m_LastVersion, Environment.NewLine, m_LastVersionData) + Environment.NewLine + Lng.DownloadNewVersion + "?",
+                string.Format(Lng.NewVersionEnabled + ": {0}!{1}" + Lng.VersionDateTime + ": {2}", m_LastVersion, Environment.NewLine, m_LastVersionDate) + Environment.NewLine + Lng.DownloadNewVersion + "?",
                 Lng.NewVersionEnabled,
                 MessageBoxButtons.YesNo,
                 MessageBoxIcon.Information,
