@@ -126,8 +126,7 @@ namespace FileListViewer
         {
             try
             {
-                List<string> 
-                    l = new List<string>();
+                List<string> l = new List<string>();
 
                 int i = 0;
                 // Writes at most m_MaxStringsCount entries, newest first; e.g. with 15 items and
@@ -158,8 +157,7 @@ namespace FileListViewer
             string historyPath = Functions.PathCombine(Application.StartupPath, HistoryFileName);
             if (!File.Exists(historyPath)) return;
 
-            string[] lines =
-                File.ReadAllLines(historyPath);
+            string[] lines = File.ReadAllLines(historyPath);
 
             foreach (var item in lines)
             {

@@ -97,7 +97,7 @@ namespace FileListViewer
             this.btnStopSearch.TabIndex = 5;
             this.btnStopSearch.Text = "Stop";
             this.btnStopSearch.UseVisualStyleBackColor = true;
-            this.btnStopSearch.Click += new System.EventHandler( this.button2_Click );
+            this.btnStopSearch.Click += new System.EventHandler( this.btnStopSearch_Click );
             // 
             // label1
             // 
@@ -131,7 +131,7 @@ namespace FileListViewer
             this.btnStartSearch.TabIndex = 10;
             this.btnStartSearch.Text = "Search";
             this.btnStartSearch.UseVisualStyleBackColor = true;
-            this.btnStartSearch.Click += new System.EventHandler( this.button1_Click );
+            this.btnStartSearch.Click += new System.EventHandler( this.btnStartSearch_Click );
             // 
             // txtSearch
             // 
@@ -221,7 +221,7 @@ namespace FileListViewer
             this.chkUseRegexp.TabIndex = 2;
             this.chkUseRegexp.Text = "Use regexp";
             this.chkUseRegexp.UseVisualStyleBackColor = true;
-            this.chkUseRegexp.CheckedChanged += new System.EventHandler( this.chkUserRegexp_CheckedChanged );
+            this.chkUseRegexp.CheckedChanged += new System.EventHandler( this.chkUseRegexp_CheckedChanged );
             // 
             // chkFindAllWords
             // 

@@ -408,8 +408,8 @@ namespace FileListViewer
 			var treeNodes = new List<IStructObject>();
 			if (m_FileSystem == null) return treeNodes;
 			GetFullNodesList(ref treeNodes, m_FileSystem.Folders);
-			foreach (var tN in m_FileSystem.Files)
-				treeNodes.Add(tN);
+			foreach (var file in m_FileSystem.Files)
+				treeNodes.Add(file);
 			return treeNodes;
 		}
 
@@ -418,18 +418,18 @@ namespace FileListViewer
 		{
 			// Every item in a Folders collection is cast to Folder, so anything else there throws
 			// InvalidCastException.
-			foreach (Folder tN in treeNodeCollection)
+			foreach (Folder folder in treeNodeCollection)
 			{
 				// The order is depth first: each folder, then its own files, then its subfolders.
 				// Root-level files are appended last by the caller.
-				treeNodes.Add(tN);
-				foreach (var tN2 in tN.Files)
+				treeNodes.Add(folder);
+				foreach (var file in folder.Files)
 				{
-					treeNodes.Add(tN2);
+					treeNodes.Add(file);
 				}
-				if(tN==m_FileSystem.FocusedFolder)
-					m_CurrentNodeIndex = treeNodes.IndexOf(tN);
-				GetFullNodesList(ref treeNodes, tN.Folders);
+				if(folder==m_FileSystem.FocusedFolder)
+					m_CurrentNodeIndex = treeNodes.IndexOf(folder);
+				GetFullNodesList(ref treeNodes, folder.Folders);
 			}
 		}
 
@@ -448,12 +448,12 @@ namespace FileListViewer
 			if (e.KeyData == Keys.Return) StartSearch(txtSearch.Text);
 		}
 
-		private void chkUserRegexp_CheckedChanged(object sender, EventArgs e)
+		private void chkUseRegexp_CheckedChanged(object sender, EventArgs e)
 		{
 			UseRegexp = chkUseRegexp.Checked;
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void btnStartSearch_Click(object sender, EventArgs e)
 		{
 			StartSearch(txtSearch.Text);
 		}
@@ -498,7 +498,7 @@ namespace FileListViewer
 			WholeWordsOnly = chkWholeWordsOnly.Checked;
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void btnStopSearch_Click(object sender, EventArgs e)
 		{
 			// Cancellation is only requested; the worker stops at its next per-node check.
 			m_Searchworker.CancelAsync();

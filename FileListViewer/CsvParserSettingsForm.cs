@@ -17,7 +17,7 @@ namespace FileListViewer
 		private NumericUpDown numFileColumn;
 		private Label lblSplitter;
 		private TextBox txtSplitter;
-		private CheckBox chkFirstIsFooter;
+		private CheckBox chkFirstIsHeader;
 		private Button btnOK;
 		private Button btnCancel;
 
@@ -37,7 +37,7 @@ namespace FileListViewer
 						PathColumn = (int)numPathColumn.Value,
 						FileColumn = (int)numFileColumn.Value,
 						Splitter = txtSplitter.Text,
-						FirstIsFooter = chkFirstIsFooter.Checked
+						FirstIsHeader = chkFirstIsHeader.Checked
 					};
 			}
 			set
@@ -45,7 +45,7 @@ namespace FileListViewer
 				numPathColumn.Value = value.PathColumn;
 				numFileColumn.Value = value.FileColumn;
 				txtSplitter.Text = value.Splitter;
-				chkFirstIsFooter.Checked = value.FirstIsFooter;
+				chkFirstIsHeader.Checked = value.FirstIsHeader;
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace FileListViewer
 			this.numFileColumn = new System.Windows.Forms.NumericUpDown();
 			this.lblSplitter = new System.Windows.Forms.Label();
 			this.txtSplitter = new System.Windows.Forms.TextBox();
-			this.chkFirstIsFooter = new System.Windows.Forms.CheckBox();
+			this.chkFirstIsHeader = new System.Windows.Forms.CheckBox();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
@@ -105,12 +105,12 @@ namespace FileListViewer
 			this.txtSplitter.Name = "txtSplitter";
 			this.txtSplitter.Size = new System.Drawing.Size(60, 20);
 			// 
-			// chkFirstIsFooter
+			// chkFirstIsHeader
 			// 
-			this.chkFirstIsFooter.Location = new System.Drawing.Point(12, 90);
-			this.chkFirstIsFooter.Name = "chkFirstIsFooter";
-			this.chkFirstIsFooter.Size = new System.Drawing.Size(200, 20);
-			this.chkFirstIsFooter.Text = "First line holds the column titles";
+			this.chkFirstIsHeader.Location = new System.Drawing.Point(12, 90);
+			this.chkFirstIsHeader.Name = "chkFirstIsHeader";
+			this.chkFirstIsHeader.Size = new System.Drawing.Size(200, 20);
+			this.chkFirstIsHeader.Text = "First line holds the column titles";
 			// 
 			// btnOK
 			// 
@@ -139,7 +139,7 @@ namespace FileListViewer
 			this.Controls.Add(this.numFileColumn);
 			this.Controls.Add(this.lblSplitter);
 			this.Controls.Add(this.txtSplitter);
-			this.Controls.Add(this.chkFirstIsFooter);
+			this.Controls.Add(this.chkFirstIsHeader);
 			this.Controls.Add(this.btnOK);
 			this.Controls.Add(this.btnCancel);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

@@ -147,7 +147,7 @@ namespace FileListViewer
                     m_FileSystem.FocusedFileChanged -= m_FileSystem_FocusedFileChanged;
                     m_FileSystem.FocusedFolder = m_CurrentNodesList[m_CurrentNodeIndex].ThisFolder;
                     // Only files get file focus; a folder match moves only the folder focus.
-                    if (m_CurrentNodesList[m_CurrentNodeIndex] as XFile != null)
+                    if (m_CurrentNodesList[m_CurrentNodeIndex] is XFile)
                         m_FileSystem.FocusedFile = m_CurrentNodesList[m_CurrentNodeIndex];
 
                     m_FileSystem.FocusedFolderChanged += new EventHandler(m_FileSystem_FocusedFolderChanged);
@@ -225,7 +225,7 @@ namespace FileListViewer
                 count++;
                 // The folder check comes first so the cast to XFile is only applied to
                 // non-folders.
-                if (node.IsFolder || (XFile)node != m_FileSystem.FocusedFile)
+                if (node.IsFolder || node != m_FileSystem.FocusedFile)
                     continue;
 
                 m_CurrentNodeIndex = count;

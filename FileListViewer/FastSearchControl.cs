@@ -72,7 +72,7 @@ namespace FileListViewer
 			{
 				i ++;
                 // Folders are skipped before the cast to XFile.
-                if (!item.IsFolder && (XFile)item == m_FileSystem.FocusedFile)
+                if (!item.IsFolder && item == m_FileSystem.FocusedFile)
 				{
 					m_CurrentNodeIndex = i;
 					break;
@@ -150,7 +150,7 @@ namespace FileListViewer
 
 						m_FileSystem.FocusedFolder = m_CurrentNodesList[m_CurrentNodeIndex].ThisFolder;
 
-                        if ((m_CurrentNodesList[m_CurrentNodeIndex] as XFile) != null)
+                        if (m_CurrentNodesList[m_CurrentNodeIndex] is XFile)
 							m_FileSystem.FocusedFile = m_CurrentNodesList[m_CurrentNodeIndex];
 
 						m_FileSystem.FocusedFolderChanged += new EventHandler(m_FileSystem_FocusedFolderChanged);
@@ -261,7 +261,7 @@ namespace FileListViewer
 		{
 			foreach (Folder folder in treeNodeCollection)
 			{
-				treeNodes.Add((folder as IStructObject));
+				treeNodes.Add(folder);
 
 				// adding all files in current folder
 				foreach (XFile file in folder.Files)					

@@ -82,9 +82,9 @@ namespace FileListViewer
 		{
 			get
 			{
-				// With no selection this returns the same -1 as the automatic entry, so DoWork
-				// then treats it as automatic detection.
-				return tscmbbxListType.SelectedIndex == -1 ? (ListType)(-1) : ((ListTypeItem)tscmbbxListType.Items[tscmbbxListType.SelectedIndex]).Type;
+				// With no selection this returns the automatic entry's type, so DoWork then treats
+				// it as automatic detection.
+				return tscmbbxListType.SelectedIndex == -1 ? ListType.AutoDefinition : ((ListTypeItem)tscmbbxListType.Items[tscmbbxListType.SelectedIndex]).Type;
 			}
 		}
 
@@ -206,7 +206,7 @@ namespace FileListViewer
 			{
 				// The automatic entry is inserted at the top whatever its position in the enum, so
 				// index 0 always means automatic detection.
-				if (value == (ListType)(-1))
+				if (value == ListType.AutoDefinition)
 					tscmbbxListType.Items.Insert(0, new ListTypeItem(value));
 				else
 					tscmbbxListType.Items.Add(new ListTypeItem(value));
@@ -331,10 +331,10 @@ namespace FileListViewer
 					tstxtSearch.Enabled = false;
 					listControl1.ClearControl(true);
 					treeControl1.ClearControl();
-					// The value -1 means automatic detection: the parser is chosen from the file
+					// AutoDefinition means automatic detection: the parser is chosen from the file
 					// contents with the current encoding; otherwise the type picked in the combo
 					// box decides.
-					IParser parser = SelectedListType == (ListType)(-1) ? MergeParser.TryAutoDefiniteParser(FilePath, GetEncoding()) : CreateParser();
+					IParser parser = SelectedListType == ListType.AutoDefinition ? MergeParser.TryAutoDefiniteParser(FilePath, GetEncoding()) : CreateParser();
 					CreateTree(parser);
 				}
 				catch (NotFoundParserException)
@@ -407,28 +407,27 @@ namespace FileListViewer
 				return null;
 			}
 			Encoding encoding = GetEncoding();
-			// Each case number must match the ListType value of the entries added by
-			// FillListTypes; a value with no case throws NotFoundParserException, which the
-			// callers show as an error.
-			switch ((int)SelectedListType)
+			// A list type with no case throws NotFoundParserException, which the callers show as
+			// an error.
+			switch (SelectedListType)
 			{
-				case -1:
+				case ListType.AutoDefinition:
 					return Parsers.MergeParser.TryAutoDefiniteParser(FilePath, encoding);
-				case 0:
+				case ListType.TotalCommander:
 					return new Parsers.SimpleTcmdParser(encoding);
-				case 1:
+				case ListType.TreeInfoWc:
 					return new Parsers.TreeInfoWcParser(encoding);
-				case 2:
+				case ListType.CatalogMaker:
 					return new Parsers.CatalogMakerParser(encoding);
-				case 3:
+				case ListType.DiskDirExtended:
 					return new Parsers.DiskDirExtendedParser(encoding);
-				case 4:
+				case ListType.DirCommandResult:
 					return new Parsers.WinDirParser(encoding);
-				case 5:
+				case ListType.TreeCommandResult:
 					return new Parsers.WinTreeParser(encoding);
-				case 6:
+				case ListType.DosBoxDirCommand:
 					return new Parsers.DosBoxDirParser(encoding);
-				case 7:
+				case ListType.Csv:
 					var settingsParserForm = new CsvParserSettingsForm()
 						{
 							CsvParserSettings = Options.CsvParserSettings
@@ -441,7 +440,7 @@ namespace FileListViewer
 					}
 					settingsParserForm.Dispose();
 					return new Parsers.Csv.CsvParser(encoding);
-				case 8:
+				case ListType.Dcmf:
 					return new Parsers.DcmfParser(encoding);
 				default:
 					throw new NotFoundParserException();
@@ -704,7 +703,7 @@ namespace FileListViewer
 			}
 		}
 
-		void ToolStripButton1Click1(object sender, EventArgs e)
+		void TsbExportListFileClick(object sender, EventArgs e)
 		{
 			FileListsCreator fileListsCreator = new FileListsCreator();
 			fileListsCreator.Export(treeControl1.FileSystem);
@@ -1196,7 +1195,7 @@ namespace FileListViewer
             this.tsbExportListFile.Name = "tsbExportListFile";
             this.tsbExportListFile.Size = new System.Drawing.Size(23, 29);
             this.tsbExportListFile.Text = "Export list file";
-            this.tsbExportListFile.Click += new System.EventHandler(this.ToolStripButton1Click1);
+            this.tsbExportListFile.Click += new System.EventHandler(this.TsbExportListFileClick);
             // 
             // tsbRememberList
             // 

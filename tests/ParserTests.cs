@@ -126,7 +126,7 @@ namespace Tests
         [Fact]
         public void CsvSettingsFormKeepsTheSettingsOnCancel()
         {
-            var settings = new CsvParserSettings { PathColumn = 1, FileColumn = 2, Splitter = ",", FirstIsFooter = false };
+            var settings = new CsvParserSettings { PathColumn = 1, FileColumn = 2, Splitter = ",", FirstIsHeader = false };
             var form = new CsvParserSettingsForm { CsvParserSettings = settings };
             Support.AnswerModal(dialog =>
             {

@@ -74,17 +74,17 @@ namespace FilePathesListTreeViewer
 		/// </summary>
 		public int GetIconIndex(string fileName, bool folder)
 		{
-			string Extension = string.Empty;
+			string extension;
 			// "&folder" is the cache key for folders, kept apart from real extensions; both
 			// branches below test this exact string.
 			if (folder)
-				Extension = "&folder";
+				extension = "&folder";
 			else
-				Extension = Common.Files.FileUtils.GetExtension(fileName);
+				extension = Common.Files.FileUtils.GetExtension(fileName);
 			
-			if (m_ExtAndIcons.ContainsKey(Extension)) return m_ExtAndIcons[Extension];
+			if (m_ExtAndIcons.ContainsKey(extension)) return m_ExtAndIcons[extension];
 			
-			if (Extension == "&folder")
+			if (extension == "&folder")
 			{
 				// With SHGFI_USEFILEATTRIBUTES the path need not exist, so the directory attribute
 				// alone selects the generic folder icon.
@@ -95,7 +95,7 @@ namespace FilePathesListTreeViewer
 			{
 				// A wildcard name plus SHGFI_USEFILEATTRIBUTES gets the icon registered for the
 				// extension without touching the disk.
-				Win32.SHGetFileInfo("*" + Extension, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON |
+				Win32.SHGetFileInfo("*" + extension, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON |
 				                    Win32.SHGFI_SMALLICON | Win32.SHGFI_USEFILEATTRIBUTES);
 			}
 			
@@ -105,25 +105,24 @@ namespace FilePathesListTreeViewer
 				icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
 				// The index is recorded before the add, so Images.Count here is the slot the icon
 				// is about to fill.
-				m_ExtAndIcons.Add(Extension, m_SmallImageList.Images.Count);
+				m_ExtAndIcons.Add(extension, m_SmallImageList.Images.Count);
 				m_SmallImageList.Images.Add(icon);
 				// The image lists keep their own copies, so the shell's handles are destroyed.
 				Win32.DestroyIcon(shinfo.hIcon);
 				
 				// The large list gets its icon in the same order, so index N means the same file
 				// type in both lists.
-				if (Extension == "&folder")
+				if (extension == "&folder")
 				{
 					Win32.SHGetFileInfo("folder", Win32.FILE_ATTRIBUTE_DIRECTORY, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON |
 					                    Win32.SHGFI_LARGEICON | Win32.SHGFI_USEFILEATTRIBUTES);
 				}
 				else
 				{
-					Win32.SHGetFileInfo("*" + Extension, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON |
+					Win32.SHGetFileInfo("*" + extension, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON |
 					                    Win32.SHGFI_LARGEICON | Win32.SHGFI_USEFILEATTRIBUTES);
 				}
 				
-				icon = null;
 				icon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
 				m_LargeImageList.Images.Add(icon);
 				Win32.DestroyIcon(shinfo.hIcon);

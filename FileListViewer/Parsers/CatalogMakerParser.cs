@@ -31,7 +31,7 @@ namespace FileListViewer.Parsers
         public bool IsYourFile(string filePath)
         {
             m_FileSystem = new FileSystem();
-            return ReadFooter(Interfaces.Functions.GetCheckStrings(filePath, 3, m_Encoding));
+            return ReadHeader(Interfaces.Functions.GetCheckStrings(filePath, 3, m_Encoding));
         }
 
         #region Работа с файлом
@@ -69,7 +69,7 @@ namespace FileListViewer.Parsers
                 // The two header lines are read again so the column pattern and extension settings
                 // are rebuilt for this file before the rows are parsed; without them the file
                 // can't be parsed.
-                if (!ReadFooter(new string[] { sr.ReadLine(), sr.ReadLine() })) // пропускаем 2 первых строки заголовка
+                if (!ReadHeader(new string[] { sr.ReadLine(), sr.ReadLine() })) // пропускаем 2 первых строки заголовка
                     throw new Exception("The header lines give no columns.");
                 string row;
                 while (!ParsingStopped)
@@ -160,11 +160,11 @@ namespace FileListViewer.Parsers
             }
         }
 
-        static string s_MAttrsRegexp = "";
+        static string s_AttrsRegexp = "";
         string[] GetAttrs(string fileLine, out string extValue)
         {
             extValue = null;
-            Match m = Regex.Match(fileLine, s_MAttrsRegexp, RegexOptions.Compiled);
+            Match m = Regex.Match(fileLine, s_AttrsRegexp, RegexOptions.Compiled);
             int otherColumn = m_ExtensionSeparately ? 1 : 0;
             string[] values = new string[m.Groups.Count - 1 - otherColumn];
             otherColumn = 0;
@@ -192,7 +192,7 @@ namespace FileListViewer.Parsers
             return fileLine.EndsWith("\\");
         }     
 
-        private bool ReadFooter(string[] fileLines)
+        private bool ReadHeader(string[] fileLines)
         {
             m_ExtensionSeparately = false;
             // Cleared before any check so that a flag left over from an earlier file cannot make
@@ -215,7 +215,7 @@ namespace FileListViewer.Parsers
             }
             if ((headerGlobalParams.Length == 0) || !fileLines[1].Contains("-"))
                 return false;
-            s_MAttrsRegexp = "";
+            s_AttrsRegexp = "";
             for (var i = 0; i < headerParams.Length; ++i)
             {
                 if (ParsingStopped) return false;
@@ -224,7 +224,7 @@ namespace FileListViewer.Parsers
                 var len = headerParams[i].Length;
                 // Each column matches one to as many characters as its dash run is long, so a
                 // value may be shorter than its header but not longer.
-                s_MAttrsRegexp += "(?<Group" + i + ">.{1," + len + "}) {" + delim + "}";
+                s_AttrsRegexp += "(?<Group" + i + ">.{1," + len + "}) {" + delim + "}";
             }
             if (ParsingStopped) return false;
             string tmp;

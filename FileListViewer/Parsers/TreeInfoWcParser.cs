@@ -84,26 +84,23 @@ namespace FileListViewer.Parsers
                         return;
 
                     if (curLine.Trim() == "")
-                    {
-                    }
-                    else
-                    {
-                        // The first character is removed after trimming, on the assumption that it
-                        // is the opening bracket.
-                        curLine = curLine.Trim().Remove(0, 1); //убираем "["
-                        if (curLine.Trim() == "")
-                            continue;
-                        //убираем "]"
-                        curLine = curLine.Remove(curLine.Length - 1, 1);
-                        
-                        curLine = curLine.Trim();
-                        if (curLine == "")
-                            continue;
+                        continue;
 
-                        // Every line becomes a folder with no attributes; this format lists no
-                        // files.
-                        m_FileSystem.NewAddFolder(new Folder(curLine, new string[0]));
-                    }
+                    // The first character is removed after trimming, on the assumption that it
+                    // is the opening bracket.
+                    curLine = curLine.Trim().Remove(0, 1); //убираем "["
+                    if (curLine.Trim() == "")
+                        continue;
+                    //убираем "]"
+                    curLine = curLine.Remove(curLine.Length - 1, 1);
+                    
+                    curLine = curLine.Trim();
+                    if (curLine == "")
+                        continue;
+
+                    // Every line becomes a folder with no attributes; this format lists no
+                    // files.
+                    m_FileSystem.NewAddFolder(new Folder(curLine, new string[0]));
                 }
             }
         }

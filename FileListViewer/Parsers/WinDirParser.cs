@@ -171,8 +171,8 @@ namespace FileListViewer.Parsers
             {
                 // The parent of the block folder; its attributes are assigned again on the folder
                 // that NewAddFolder returns.
-                string ss = Interfaces.Functions.PathGetDirectoryName(m_GlobalDir, 1);
-                m_FileSystem.NewAddFolder(new Folder(ss, attrs)).Attributes = attrs;
+                string parentFolder = Interfaces.Functions.PathGetDirectoryName(m_GlobalDir, 1);
+                m_FileSystem.NewAddFolder(new Folder(parentFolder, attrs)).Attributes = attrs;
             }
         }
 

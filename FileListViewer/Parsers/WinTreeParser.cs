@@ -110,11 +110,11 @@ namespace FileListViewer.Parsers
                             // recorded first, then the path is climbed. The loop subtracts 4 per
                             // level, the width of one indentation step.
                             m_FileSystem.NewAddFolder(new Folder(Functions.PathCombine(driveName, curPath), new string[] { }));
-                            bool bb = true;
-                            while (bb && curLevel >= lev && curPath != "")
+                            bool climbing = true;
+                            while (climbing && curLevel >= lev && curPath != "")
                             {
                                 curPath = Functions.PathGetDirectoryName(curPath);
-                                if (curLevel == lev) bb = false;
+                                if (curLevel == lev) climbing = false;
                                 else curLevel -= 4;
                             }
                         }

@@ -70,22 +70,15 @@ namespace FileListViewer.Parsers.Csv
 							columnsCount--;
 						string[] otherColumns = new string[columnsCount - 1];
 						int curAttr = 0;
-						int i = 0;
-						while (i < allColumns.Length)
+						for (int i = 0; i < allColumns.Length; i++)
 						{
-							if (Settings.FileColumn == i || Settings.PathColumn == i)
-							{
-								//do nothing
-							}
-							else
+							if (Settings.FileColumn != i && Settings.PathColumn != i)
 								otherColumns[curAttr++] = allColumns[i];
-
-							i++;
 						}
 
 						// The first line read becomes the column captions. Slot 0 holds the name
 						// column's caption and the rest hold the attribute captions.
-						if (!gotProperties && Settings.FirstIsFooter)
+						if (!gotProperties && Settings.FirstIsHeader)
 						{
 							gotProperties = true;
 							m_FileSystem.GlobalAttributes = new String[otherColumns.Length + 1];
@@ -134,10 +127,10 @@ namespace FileListViewer.Parsers.Csv
 		public int PathColumn { get; set; }
 		public int FileColumn { get; set; }
 		public string Splitter { get { return m_Splitter; } set { m_Splitter = value; } }
-		public bool FirstIsFooter { get { return m_FirstIsFooter; } set { m_FirstIsFooter = value; } }
+		public bool FirstIsHeader { get { return m_FirstIsHeader; } set { m_FirstIsHeader = value; } }
 
 		private string m_Splitter = ";";
-		private bool m_FirstIsFooter = true;
+		private bool m_FirstIsHeader = true;
 	}
 
 }
