@@ -68,7 +68,7 @@ namespace FileListViewer
 			// 
 			this.lblPathColumn.Location = new System.Drawing.Point(12, 14);
 			this.lblPathColumn.Name = "lblPathColumn";
-			this.lblPathColumn.Size = new System.Drawing.Size(120, 13);
+			this.lblPathColumn.Size = new System.Drawing.Size(128, 20);
 			this.lblPathColumn.Text = "Path column (-1 none):";
 			// 
 			// numPathColumn
@@ -82,7 +82,7 @@ namespace FileListViewer
 			// 
 			this.lblFileColumn.Location = new System.Drawing.Point(12, 40);
 			this.lblFileColumn.Name = "lblFileColumn";
-			this.lblFileColumn.Size = new System.Drawing.Size(120, 13);
+			this.lblFileColumn.Size = new System.Drawing.Size(128, 20);
 			this.lblFileColumn.Text = "File column (-1 none):";
 			// 
 			// numFileColumn
@@ -96,7 +96,7 @@ namespace FileListViewer
 			// 
 			this.lblSplitter.Location = new System.Drawing.Point(12, 66);
 			this.lblSplitter.Name = "lblSplitter";
-			this.lblSplitter.Size = new System.Drawing.Size(120, 13);
+			this.lblSplitter.Size = new System.Drawing.Size(128, 20);
 			this.lblSplitter.Text = "Splitter:";
 			// 
 			// txtSplitter
